@@ -1,0 +1,28 @@
+using UnityEngine;
+using dradevan;
+using dradevan.Role;
+using dradevan.Feature;
+using dradevan.GameItem;
+using LitJson;
+using dradevan.News;
+using dradevan.Tools;
+using PathologicalGames;
+
+public class EndlessMessageBLL : MonoBehaviour 
+{
+	public delegate void FuncVoid();
+	public FuncVoid OnDestroy = null;
+
+	void Start()
+	{
+	}
+
+	public void DestroySelf()
+	{
+		if(OnDestroy != null)
+		{
+			OnDestroy();
+		}
+		GameObject.DestroyImmediate(this.gameObject);
+	}
+}
