@@ -2,9 +2,6 @@ using UnityEngine;
 using dradevan;
 using dradevan.Role;
 using dradevan.Feature;
-using dradevan.GameItem;
-using LitJson;
-using dradevan.News;
 using dradevan.Tools;
 using PathologicalGames;
 

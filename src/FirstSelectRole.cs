@@ -3,7 +3,6 @@ using dradevan.Tools;
 using PathologicalGames;
 using dradevan;
 using dradevan.Role;
-using dradevan.News;
 using dradevan.Item;
 using classJiFa;
 

@@ -4,7 +4,6 @@ using dradevan.Tools;
 using dradevan.Item;
 using System;
 using dradevan.Review;
-using UmengSDK;
 using Game.BLL;
 
 public class GameFailBLL : MonoBehaviour

@@ -4,6 +4,7 @@ using dradevan;
 using dradevan.Tools;
 using System;
 using Debug = dradevan.Tools.Debug;
+using Item = dradevan.Item;
 
 public class ShangCheng_Big_UIRoot_CS : MonoBehaviour {
 

@@ -2,6 +2,7 @@ using UnityEngine;
 using dradevan;
 using dradevan.Tools;
 using Debug = dradevan.Tools.Debug;
+using Item = dradevan.Item;
 
 public class ShangCheng_JinBi_Node : MonoBehaviour {
 

@@ -207,7 +207,7 @@ public class TimeCounter : MonoBehaviour {
     /// <param name="listParam"></param>
     /// <param name="needPause"></param>
     /// <returns></returns>
-    public static int AddTimeData(int key, float needTime, TimeData.TimeOut delegateEvent, List<object> listParam, bool needPause) {
+    public static int AddTimeData(int key, float needTime, TimeData.TimeOut delegateEvent, List<object> listParam = null, bool needPause = true) {
         if (needTime < 0.00001f) {
             return key;
         }
@@ -229,7 +229,7 @@ public class TimeCounter : MonoBehaviour {
     /// <param name="listParam"></param>
     /// <param name="needPause"></param>
     /// <returns></returns>
-    public static int SetTimeData(int key, float needTime, TimeData.TimeOut delegateEvent, List<object> listParam, bool needPause) {
+    public static int SetTimeData(int key, float needTime, TimeData.TimeOut delegateEvent, List<object> listParam = null, bool needPause = true) {
         if (needTime < 0.00001f) {
             return key;
         }
@@ -267,7 +267,7 @@ public class TimeCounter : MonoBehaviour {
     /// <param name="listParam"></param>
     /// <param name="needPause"></param>
     /// <returns></returns>
-    public static int AddTimeData(float needTime, TimeData.TimeOut delegateEvent, List<object> listParam, bool needPause) {
+    public static int AddTimeData(float needTime, TimeData.TimeOut delegateEvent, List<object> listParam = null, bool needPause = true) {
         if (needTime < 0.00001f) {
             return -1;
         }

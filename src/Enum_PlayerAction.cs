@@ -1,0 +1,10 @@
+/// <summary>
+/// 玩家动作
+/// </summary>
+public enum Enum_PlayerAction
+{
+    MoveLeft,
+    MoveRight,
+    Jump,
+    Slide,
+}

@@ -1,0 +1,77 @@
+using UnityEngine;
+using dradevan.Tools;
+using Debug = dradevan.Tools.Debug;
+
+/// <summary>
+/// 一局游戏：开始倒计时、暂停与继续、游戏结束
+/// </summary>
+public class GameMainBLL : MonoBehaviour
+{
+    public static GameMainBLL ins;
+
+    public static Enum_ViewModel viewModel = Enum_ViewModel.Normal;
+
+    public GameUIRootBLL uiRootBLL;
+    public Shader shaderBase;
+    public Shader shaderBorder;
+
+    public bool isGameOver;
+    public bool isRevive;
+    public bool isLockAllTrigger;
+
+    /// <summary>
+    /// 本局赚的钱
+    /// </summary>
+    public int iStageEarnMoney;
+
+    /// <summary>
+    /// 开始倒计时
+    /// </summary>
+    public float fDaoJiShi = 3f;
+
+    void Awake()
+    {
+        ins = this;
+        viewModel = Enum_ViewModel.Normal;
+    }
+
+    void Update()
+    {
+        if (fDaoJiShi > 0)
+        {
+            fDaoJiShi -= Time.deltaTime;
+            uiRootBLL.label_DaoJiShi.text = Mathf.FloorToInt(fDaoJiShi + 1).ToString();
+            if (fDaoJiShi <= 0)
+            {
+                JumpDaoJiShi();
+            }
+        }
+    }
+
+    /// <summary>
+    /// 跳过倒计时，开始跑
+    /// </summary>
+    public void JumpDaoJiShi()
+    {
+        fDaoJiShi = 0;
+        uiRootBLL.label_DaoJiShi.gameObject.SetActive(false);
+        PlayerManager.ins.StartRun();
+    }
+
+    /// <summary>
+    /// 继续游戏
+    /// </summary>
+    public void Resume()
+    {
+        throw new System.NotImplementedException();
+    }
+
+    /// <summary>
+    /// 游戏结束：打开复活界面
+    /// </summary>
+    public void GameOver()
+    {
+        isGameOver = true;
+        Debug.Log("游戏结束 距离: " + PlayerManager.ins.attrSumStraightDis);
+    }
+}

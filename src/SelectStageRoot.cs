@@ -1,0 +1,36 @@
+using UnityEngine;
+using dradevan.Tools;
+
+/// <summary>
+/// 主菜单：进入教学关、无尽模式、商城
+/// </summary>
+public class SelectStageRoot : MonoBehaviour
+{
+    public static Enum_ItemID_Endless ID_Endless = Enum_ItemID_Endless.None;
+
+    /// <summary>
+    /// 进入教学关
+    /// </summary>
+    public static void OnEnterTeach()
+    {
+        ConstValue.isEndless = false;
+        Transform transRun = LoadGame();
+        ConstTools.LoadNewPrefab("TeachRoot", Enum_PrefabType.Game, transRun);
+        PlayerManager.ins.waitForInput = true;
+    }
+
+    /// <summary>
+    /// 进入游戏
+    /// </summary>
+    public void OnEnterGame()
+    {
+        LoadGame();
+        GameObject.Destroy(gameObject);
+    }
+
+    static Transform LoadGame()
+    {
+        GodBLL.gameState = Enum_GameState.Game_Running;
+        return ConstTools.NewPrefab("GameMainRoot", Enum_PrefabType.Game, Enum_PoolName.God.ToString());
+    }
+}

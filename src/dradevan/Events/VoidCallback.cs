@@ -1,0 +1,4 @@
+namespace dradevan.Events
+{
+    public delegate void VoidCallback();
+}

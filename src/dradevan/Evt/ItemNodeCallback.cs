@@ -1,0 +1,6 @@
+using dradevan.Item;
+
+namespace dradevan.Evt
+{
+    public delegate void ItemNodeCallback(ItemNode node);
+}

@@ -1,0 +1,11 @@
+namespace dradevan.Share
+{
+    /// <summary>
+    /// 画质
+    /// </summary>
+    public enum Enum_Quality
+    {
+        Low,
+        High,
+    }
+}
