@@ -33,6 +33,7 @@ public class GameMainBLL : MonoBehaviour
     {
         ins = this;
         viewModel = Enum_ViewModel.Normal;
+        GodBLL.roleTypeInGame = (dradevan.Role.Enum_RoleType)(int)GodBLL.formType_NSNS;
     }
 
     void Update()
