@@ -64,7 +64,9 @@ public class GameMainBLL : MonoBehaviour
     /// </summary>
     public void Resume()
     {
-        throw new System.NotImplementedException();
+        GodBLL.isPause = false;
+        GameRootBLL.SetTimeScale(1);
+        PlayerManager.ins.ResumeAllCounter();
     }
 
     /// <summary>

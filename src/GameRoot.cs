@@ -9,4 +9,12 @@ public class GameRoot : MonoBehaviour
     /// 右下角技能按键
     /// </summary>
     public GameObject objSkill_rb;
+
+    /// <summary>
+    /// 点技能按键
+    /// </summary>
+    public void ClickSkill()
+    {
+        PlayerManager.ins.UseSkill(false);
+    }
 }

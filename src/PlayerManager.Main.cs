@@ -186,7 +186,8 @@ public partial class PlayerManager : MonoBehaviour
     {
         UpdateMeterial();
 
-        if (bDead || isWin || eMoveState != Enum_PlayerMoveState.sprint)
+        //教学关等待输入时停下
+        if (bDead || isWin || waitForInput || eMoveState != Enum_PlayerMoveState.sprint)
         {
             return;
         }
@@ -201,7 +202,7 @@ public partial class PlayerManager : MonoBehaviour
         transform.localPosition += new Vector3(0, 0, fDis);
         fSumDistance += fDis;
 
-        if (bPlayerInput && !waitForInput && !GodBLL.isPause)
+        if (bPlayerInput && !GodBLL.isPause)
         {
             HandleControls_touch();
         }

@@ -1,0 +1,177 @@
+using dradevan.Feature;
+using dradevan.Game;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Jobs 4 to 8: running and swiping, items and buffs, anger and skill, death and revive, animation events.
+/// </summary>
+public class RunTests : GameTest
+{
+    const string Run_ = "God/GameMainRoot";
+    const string Player = Run_ + "/player";
+
+    PlayerManager player { get { return PlayerManager.ins; } }
+
+    T Field<T>(string name)
+    {
+        return (T)typeof(PlayerManager).GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(player);
+    }
+
+
+    void StartRunFromMenu()
+    {
+        PlayerPrefs.SetInt("KeySelectRoleFirst", 1);
+        PlayerPrefs.Save();
+        Restart();
+        Run("send UI/SelectStageRoot OnEnterGame", "wait 3.2");
+    }
+
+    void Swipe(float dx, float dy)
+    {
+        Run("touch began 100 100", "touch moved " + (100 + dx) + " " + (100 + dy), "touch ended " + (100 + dx) + " " + (100 + dy));
+    }
+
+    [Fact]
+    public void RunCountsDistanceAndSwipesChangeLaneJumpAndSlide()
+    {
+        StartRunFromMenu();
+        Assert.DoesNotContain("SelectStageRoot", Run("show"));
+        int dis = player.attrSumStraightDis;
+        Run("wait 1");
+        Assert.InRange(player.attrSumStraightDis - dis, 19, 21);
+
+        Swipe(-80, 0);
+        Assert.Equal(-3f, player.transform.localPosition.x);
+        Swipe(-80, 0);
+        Assert.Equal(-3f, player.transform.localPosition.x);
+        Swipe(80, 5);
+        Assert.Equal(0f, player.transform.localPosition.x);
+        Swipe(0, 80);
+        Assert.Equal(3f, player.transform.localPosition.y);
+        Swipe(0, -80);
+        Assert.Equal(0f, player.transform.localPosition.y);
+        Assert.Equal(Enum_PlayerAnimatorState.slide, Field<Enum_PlayerAnimatorState>("eAnimatorState"));
+        Run("wait 1");
+        Assert.Equal(Enum_PlayerAnimatorState.sprint, Field<Enum_PlayerAnimatorState>("eAnimatorState"));
+    }
+
+    [Fact]
+    public void ShieldItemTakesEffectAndEndsAfterItsTimeLaterWhenPaused()
+    {
+        StartRunFromMenu();
+        Run("open Prefabs/Item/HuDun " + Run_, "hit " + Player + " " + Run_ + "/HuDun", "wait 0.1");
+        Assert.True(Field<PlayerBuff>("playerBuff").bHudun);
+        Assert.Contains(Player + "/Eff_Role_Defense", Run("show"));
+        Assert.DoesNotContain(Run_ + "/HuDun", Run("show"));
+
+        player.PauseAllCounter();
+        Run("wait 3");
+        player.ResumeAllCounter();
+        Run("wait 4.5");
+        Assert.True(Field<PlayerBuff>("playerBuff").bHudun);
+        Assert.Contains(Player + "/Eff_Role_Defense_end", Run("show"));
+        Run("wait 1");
+        Assert.False(Field<PlayerBuff>("playerBuff").bHudun);
+        Assert.DoesNotContain("Eff_Role_Defense", Run("show"));
+    }
+
+    [Fact]
+    public void ObstacleKillsAnUnshieldedPlayerButNotAShieldedOne()
+    {
+        StartRunFromMenu();
+        Run("open Prefabs/Item/ChongCi " + Run_, "hit " + Player + " " + Run_ + "/ChongCi");
+        Run("open Prefabs/Item/ZhangAi " + Run_, "hit " + Player + " " + Run_ + "/ZhangAi", "wait 0.1");
+        Assert.False(player.dead);
+        Assert.DoesNotContain(Run_ + "/ZhangAi", Run("show"));
+
+        Run("wait 5.5", "open Prefabs/Item/ZhangAi " + Run_, "hit " + Player + " " + Run_ + "/ZhangAi");
+        Assert.True(player.dead);
+        Assert.True(GameMainBLL.ins.isGameOver);
+        int dis = player.attrSumStraightDis;
+        Run("wait 1");
+        Assert.Equal(dis, player.attrSumStraightDis);
+    }
+
+    [Fact]
+    public void AngerFillsAndTheSkillButtonEmptiesIt()
+    {
+        StartRunFromMenu();
+        Run("send " + Run_ + "/GameUIRoot/gameRoot ClickSkill");
+        Run("wait 10.5");
+        Assert.True(player.IsAngerFull());
+        Run("send " + Run_ + "/GameUIRoot/gameRoot ClickSkill");
+        Assert.Equal(0f, player.angerValue);
+        Assert.Equal(Enum_PlayerAnimatorState.skillShow, Field<Enum_PlayerAnimatorState>("eAnimatorState"));
+
+        Run("send " + Player + "/qingjia SlowTime");
+        Assert.Equal(0.3f, Time.timeScale);
+        Run("send " + Player + "/qingjia DoSkill", "send " + Player + "/qingjia TimeRestore");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Contains(Run_ + "/YanTieSui", Run("show"));
+        Run("wait 8.5");
+        Assert.DoesNotContain("YanTieSui", Run("show"));
+    }
+
+    [Fact]
+    public void StunReversesInputUntilItEnds()
+    {
+        StartRunFromMenu();
+        player.BeStunned();
+        Swipe(80, 0);
+        Assert.Equal(-3f, player.transform.localPosition.x);
+        Run("wait 3.2");
+        Assert.Equal(Enum_PlayerInputTranslateType.Normal, Field<Enum_PlayerInputTranslateType>("eInputTrans"));
+        Swipe(80, 0);
+        Assert.Equal(0f, player.transform.localPosition.x);
+    }
+
+    [Fact]
+    public void SprintStatesOnlyShowTheRunEffect()
+    {
+        StartRunFromMenu();
+        ThePlayerAnimator animator = GameObject.Find(Player + "/qingjia").GetComponent<ThePlayerAnimator>();
+        foreach (Enum_PlayerAnimatorState state in System.Enum.GetValues(typeof(Enum_PlayerAnimatorState)))
+        {
+            animator.SetInteger("iAnimatorState", (int)state);
+            bool sprint = state == Enum_PlayerAnimatorState.sprint || state == Enum_PlayerAnimatorState.sprint_qing || state == Enum_PlayerAnimatorState.sprint_speedup;
+            Assert.Equal(sprint, player.objEffect_Benpao.activeSelf);
+        }
+        Run("send " + Player + "/qingjia JumpEnd", "send " + Player + "/qingjia SheathBlade");
+        Assert.False(Field<bool>("bArmor"));
+    }
+
+    [Fact]
+    public void ViewKeepsEnemiesInRangeAndReviveClearsThem()
+    {
+        StartRunFromMenu();
+        Run("open Prefabs/Item/DiRen " + Run_, "hit " + Player + "/playerView " + Run_ + "/DiRen");
+        Run("hit " + Player + " " + Run_ + "/DiRen", "wait 0.1");
+        Assert.True(player.dead);
+        Assert.Contains(Run_ + "/DiRen", Run("show"));
+
+        player.DoRevive();
+        Run("wait 0.1");
+        Assert.False(player.dead);
+        Assert.DoesNotContain(Run_ + "/DiRen", Run("show"));
+        Assert.True(Field<PlayerBuff>("playerBuff").bImmunity_revive);
+        Run("wait 2.6");
+        Assert.False(Field<PlayerBuff>("playerBuff").bImmunity_revive);
+    }
+
+    [Fact]
+    public void TeachRunWaitsForTheAskedSwipe()
+    {
+        Run("send UI/FirstSelectRoleRoot/FirstSelectRole ClickNext", "wait 3.2");
+        Assert.True(player.waitForInput);
+        int dis = player.attrSumStraightDis;
+        Swipe(-80, 0);
+        Assert.Equal(0f, player.transform.localPosition.x);
+        Assert.True(player.waitForInput);
+        Swipe(0, 80);
+        Assert.Equal(3f, player.transform.localPosition.y);
+        Assert.False(player.waitForInput);
+        Run("wait 1");
+        Assert.True(player.attrSumStraightDis > dis);
+    }
+}
