@@ -28,6 +28,15 @@ public class SelectStageRoot : MonoBehaviour
         GameObject.Destroy(gameObject);
     }
 
+    /// <summary>
+    /// 无尽模式：打开道具抽取
+    /// </summary>
+    public void ClickEndless()
+    {
+        Transform trans = ConstTools.NewPrefab("EndlessStart", Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
+        trans.GetComponent<EndlessStart>().ssRoot = this;
+    }
+
     static Transform LoadGame()
     {
         GodBLL.gameState = Enum_GameState.Game_Running;
