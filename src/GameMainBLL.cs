@@ -76,5 +76,6 @@ public class GameMainBLL : MonoBehaviour
     {
         isGameOver = true;
         Debug.Log("游戏结束 距离: " + PlayerManager.ins.attrSumStraightDis);
+        ConstTools.NewPrefab(ConstValue.isEndless ? "GameFailBLL_Endless" : "GameFailBLL", Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
     }
 }

@@ -172,11 +172,11 @@ public class PublicData
 
     #region 礼包
     /// <summary>
-    /// 打开礼包界面
+    /// 打开礼包界面（预设 LiBao_礼包名）
     /// </summary>
     public new_LiBaoView_CS Click_LiBao_Push_2(Read_Data_33.Enum_ID_LiBao idLiBao)
     {
-        Transform trans = ConstTools.NewPrefab("new_LiBaoView", Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
+        Transform trans = ConstTools.NewPrefab("LiBao_" + idLiBao, Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
         if (trans == null)
         {
             return null;
