@@ -59,6 +59,27 @@ public class GameMainBLL : MonoBehaviour
         PlayerManager.ins.StartRun();
     }
 
+    void OnDestroy()
+    {
+        GodBLL.isPause = false;
+        GameRootBLL.SetTimeScale(1);
+    }
+
+    /// <summary>
+    /// 暂停：时间与角色的计时停下，无尽模式打开暂停界面
+    /// </summary>
+    public void Pause()
+    {
+        GodBLL.isPause = true;
+        GameRootBLL.SetTimeScale(0);
+        PlayerManager.ins.PauseAllCounter();
+        if (ConstValue.isEndless)
+        {
+            Transform trans = ConstTools.NewPrefab("GamePause_Endless", Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
+            trans.GetComponent<GamePause_Endless>().objGameMainBLL = gameObject;
+        }
+    }
+
     /// <summary>
     /// 继续游戏
     /// </summary>

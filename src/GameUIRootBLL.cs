@@ -72,6 +72,14 @@ public class GameUIRootBLL : MonoBehaviour
     }
 
     /// <summary>
+    /// 暂停按键
+    /// </summary>
+    public void ClickPause()
+    {
+        GameMainBLL.ins.Pause();
+    }
+
+    /// <summary>
     /// 吃到时间道具
     /// </summary>
     public void ItemAddTime(int time)

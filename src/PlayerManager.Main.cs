@@ -213,6 +213,10 @@ public partial class PlayerManager : MonoBehaviour
     /// </summary>
     public void StartRun()
     {
+        if (eMoveState == Enum_PlayerMoveState.sprint)
+        {
+            return;
+        }
         eMoveState = Enum_PlayerMoveState.sprint;
         ChangePlayerSpeedType(Enum_PlayerSpeedState.normal);
         DrawBlade();
