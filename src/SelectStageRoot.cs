@@ -37,6 +37,15 @@ public class SelectStageRoot : MonoBehaviour
         trans.GetComponent<EndlessStart>().ssRoot = this;
     }
 
+    /// <summary>
+    /// 打开商城
+    /// </summary>
+    public void ClickShop()
+    {
+        ConstTools.NewPrefab("ShangCheng_Big_UIRoot", Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
+        GameObject.Destroy(gameObject);
+    }
+
     static Transform LoadGame()
     {
         GodBLL.gameState = Enum_GameState.Game_Running;
