@@ -34,6 +34,8 @@ public class GameMainBLL : MonoBehaviour
         ins = this;
         viewModel = Enum_ViewModel.Normal;
         GodBLL.roleTypeInGame = (dradevan.Role.Enum_RoleType)(int)GodBLL.formType_NSNS;
+        //单关任务每局重新计数
+        GodBLL.missionData.ResetNoAddUpMissionData();
     }
 
     void Update()
@@ -61,6 +63,7 @@ public class GameMainBLL : MonoBehaviour
 
     void OnDestroy()
     {
+        GodBLL.missionData.SaveAll();
         GodBLL.isPause = false;
         GameRootBLL.SetTimeScale(1);
     }

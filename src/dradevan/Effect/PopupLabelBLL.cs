@@ -18,7 +18,7 @@ namespace dradevan.Effect
                 return;
             }
             trans.localPosition = position;
-            trans.GetComponent<PopupLabelBLL>().label_text.text = text;
+            trans.GetComponent<PopupLabelBLL>().label_text.text = string.Format("[{0:x2}{1:x2}{2:x2}]{3}[-]", (int)(color.r * 255), (int)(color.g * 255), (int)(color.b * 255), text);
         }
     }
 }

@@ -13,6 +13,8 @@ namespace dradevan.HeroTips
         public void PlayerUseSkill()
         {
             iUseSkillNum++;
+            GodBLL.missionData.AddOtherCount(CollectData.Enum_CountType.ShiFangJiNeng, 1);
+            GodBLL.missionData.CheckChengJiu(MissionData.Enum_ChengJiuCheckType.PlayerAction);
         }
     }
 }

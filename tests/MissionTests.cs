@@ -1,0 +1,71 @@
+using dataTable;
+using dradevan.Item;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Job 12: daily missions counted in the run, saved and reloaded; achievements checked and claimed.
+/// </summary>
+public class MissionTests : GameTest
+{
+    void StartRun(string missionIDs, string chengJiuData)
+    {
+        PlayerPrefs.SetInt("KeySelectRoleFirst", 0);
+        PlayerPrefs.SetString("KeyMissionID", missionIDs);
+        PlayerPrefs.SetString("KeyMissionData", "**");
+        PlayerPrefs.SetString("KeyChengJiuData", chengJiuData);
+        PlayerPrefs.Save();
+        Restart();
+        Run("send UI/SelectStageRoot OnEnterGame", "wait 3.2");
+    }
+
+    [Fact]
+    public void FreshStartGetsThreeDailyMissionsFromTheOrderTable()
+    {
+        MissionCondition[] missions = GodBLL.missionData.arrCurrentMissionData;
+        Assert.Equal(new[] { 10006, 20008, 30004 }, new[] { missions[0].iID, missions[1].iID, missions[2].iID });
+        Assert.Equal("10006|0*20008|0*30004|0", PlayerPrefs.GetString("KeyMissionID"));
+        Assert.Equal(MissionCondition.missionType.DiHua, missions[0].type);
+        Assert.Equal(20, missions[0].iConditionNum);
+    }
+
+    [Fact]
+    public void JumpsInARunCompleteAJumpMissionAndARestartKeepsIt()
+    {
+        StartRun("10001|0*20008|0*30004|0", "91:150");
+        for (int i = 0; i < 10; i++)
+        {
+            Run("touch began 100 100", "touch ended 100 200", "wait 1");
+        }
+        Assert.True(GodBLL.missionData.arrCurrentMissionData[0].attrFinish);
+        Assert.Contains("UI/MissionFinishPopup/label_text \"跳跃10次\"", Run("show"));
+        Assert.StartsWith("10001|1*", PlayerPrefs.GetString("KeyMissionID"));
+
+        Object.DestroyImmediate(GameMainBLL.ins.gameObject);
+        Restart();
+        Assert.True(GodBLL.missionData.arrCurrentMissionData[0].attrFinish);
+        Assert.Equal(160, GodBLL.missionData.dataChengJiu.GetCount(CollectData.Enum_CountType.TiaoYue));
+    }
+
+    [Fact]
+    public void ReachedAchievementIsClaimedForDiamondsAndPoints()
+    {
+        StartRun("10006|0*20008|0*30004|0", "91:199");
+        MissionCondition jump200 = GodBLL.missionData.listChengJiu.Find(con => con.iID == 91001);
+        Assert.Equal(MissionCondition.Enum_ChengJiuState.Unfinished, jump200.enumChengJiuState);
+        Assert.Equal("[ff0000]199[-]/200", GodBLL.missionData.GetChengJiuState(jump200));
+        Run("touch began 100 100", "touch ended 100 200");
+        Assert.Equal(MissionCondition.Enum_ChengJiuState.Finished, jump200.enumChengJiuState);
+        Assert.Equal("[00ff00]200[-]/200", GodBLL.missionData.GetChengJiuState(jump200));
+
+        Assert.True(GodBLL.missionData.LingQuChengJiu(jump200));
+        Assert.Equal(5, GodBLL.publicData.attrGouYu);
+        Assert.Equal(50, GodBLL.publicData.attrChengJiu);
+        Assert.Equal(MissionCondition.Enum_ChengJiuState.YiLingQu, jump200.enumChengJiuState);
+        Assert.Contains("UI/PopupLabel/label_text \"[00ff00]成就 +50[-]\"", Run("show"));
+
+        MissionCondition rank1 = GodBLL.missionData.listChengJiu.Find(con => con.iID == 31001);
+        Assert.Equal("[00ff00]0[-]/1", GodBLL.missionData.GetChengJiuState(rank1));
+        Assert.Equal("[ff0000]0[-][ffff00]20[-]", GodBLL.missionData.GetMissionState(GodBLL.missionData.arrCurrentMissionData[0]).Replace("/", ""));
+    }
+}
