@@ -7,5 +7,4 @@ public enum Enum_PayResult
     Success = 支付成功,
     success = 支付成功,
     支付失败,
-    支付取消,
 }

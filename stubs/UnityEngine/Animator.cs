@@ -11,20 +11,9 @@ namespace UnityEngine
         private readonly Dictionary<string, int> integers = new Dictionary<string, int>();
         private string playedState;
 
-        /// <summary>Stand-in only: the state last given to Play (null before).</summary>
-        public string currentState
-        {
-            get { return playedState; }
-        }
-
         public void SetInteger(string name, int value)
         {
             integers[name] = value;
-        }
-
-        public int GetInteger(string name)
-        {
-            return integers.TryGetValue(name, out int value) ? value : 0;
         }
 
         public void Play(string stateName)

@@ -16,19 +16,9 @@ namespace UnityEngine
             floats[propertyName] = value;
         }
 
-        public float GetFloat(string propertyName)
-        {
-            return floats.TryGetValue(propertyName, out float value) ? value : 0f;
-        }
-
         public void SetColor(string propertyName, Color color)
         {
             colors[propertyName] = color;
-        }
-
-        public Color GetColor(string propertyName)
-        {
-            return colors.TryGetValue(propertyName, out Color color) ? color : new Color(0f, 0f, 0f, 0f);
         }
     }
 }

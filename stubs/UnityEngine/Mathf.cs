@@ -46,11 +46,6 @@ namespace UnityEngine
             return (float)Math.Cos(f);
         }
 
-        public static float Sin(float f)
-        {
-            return (float)Math.Sin(f);
-        }
-
         public static int FloorToInt(float f)
         {
             return (int)Math.Floor(f);

@@ -95,12 +95,6 @@ namespace UnityEngine
             Values.Remove(key);
         }
 
-        /// <summary>Forgets every key; the file changes only at the next Save.</summary>
-        public static void DeleteAll()
-        {
-            Values.Clear();
-        }
-
         /// <summary>Writes every key to the file.</summary>
         public static void Save()
         {

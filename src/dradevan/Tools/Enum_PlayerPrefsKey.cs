@@ -12,7 +12,6 @@ namespace dradevan.Tools
         KeyChengJiuState,
         KeySelectRoleFirst,
         KeyItemNum,
-        KeyZuanShi,
         KeyJinBi,
         KeyChengJiu,
         KeyHighMeter,

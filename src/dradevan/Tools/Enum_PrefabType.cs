@@ -6,7 +6,6 @@ namespace dradevan.Tools
     public enum Enum_PrefabType
     {
         UI,
-        Item,
         Effect,
         Game,
     }
