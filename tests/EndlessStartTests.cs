@@ -12,9 +12,7 @@ public class EndlessStartTests : GameTest
     [Fact]
     public void DrawSpinsSlowsStopsOnTheAimedItemAndEntersTheEndlessRun()
     {
-        PlayerPrefs.SetInt("KeySelectRoleFirst", 0);
-        PlayerPrefs.Save();
-        Restart();
+        RestartAtMainMenu();
         Run("send UI/SelectStageRoot ClickEndless", "wait 0.1", "send " + Draw + " Click1");
         EndlessStart draw = GameObject.Find(Draw).GetComponent<EndlessStart>();
         GameObject final = GameObject.Find(Draw + "/objEffectSteping").transform.parent.FindChild("objEffectFinal").gameObject;

@@ -13,9 +13,7 @@ public class GameFailTests : GameTest
 
     void DieInRun(bool endless, int revives)
     {
-        PlayerPrefs.SetInt("KeySelectRoleFirst", 0);
-        PlayerPrefs.Save();
-        Restart();
+        RestartAtMainMenu();
         GodBLL.publicData.ChangeItemNum(Enum_ItemID.Revive, revives);
         Run(endless ? "send UI/SelectStageRoot ClickEndless" : "send UI/SelectStageRoot OnEnterGame", "wait 0.1");
         if (endless)

@@ -11,10 +11,8 @@ public class GamePauseTests : GameTest
 
     void StartEndlessRun(int highMeter)
     {
-        PlayerPrefs.SetInt("KeySelectRoleFirst", 0);
         PlayerPrefs.SetInt("KeyHighMeter", highMeter);
-        PlayerPrefs.Save();
-        Restart();
+        RestartAtMainMenu();
         Run("send UI/SelectStageRoot ClickEndless", "wait 0.1", "send UI/EndlessStart Click2", "wait 4");
     }
 

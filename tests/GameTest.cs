@@ -32,6 +32,16 @@ public abstract class GameTest : IDisposable
         host.Boot(prefsPath);
     }
 
+    /// <summary>
+    /// A restart of a player who chose a role before: the main menu opens.
+    /// </summary>
+    protected void RestartAtMainMenu()
+    {
+        UnityEngine.PlayerPrefs.SetInt("KeySelectRoleFirst", 0);
+        UnityEngine.PlayerPrefs.Save();
+        Restart();
+    }
+
     protected string Run(params string[] lines)
     {
         string output = string.Empty;

@@ -10,12 +10,10 @@ public class MissionTests : GameTest
 {
     void StartRun(string missionIDs, string chengJiuData)
     {
-        PlayerPrefs.SetInt("KeySelectRoleFirst", 0);
         PlayerPrefs.SetString("KeyMissionID", missionIDs);
         PlayerPrefs.SetString("KeyMissionData", "**");
         PlayerPrefs.SetString("KeyChengJiuData", chengJiuData);
-        PlayerPrefs.Save();
-        Restart();
+        RestartAtMainMenu();
         Run("send UI/SelectStageRoot OnEnterGame", "wait 3.2");
     }
 

@@ -21,9 +21,7 @@ public class RunTests : GameTest
 
     void StartRunFromMenu()
     {
-        PlayerPrefs.SetInt("KeySelectRoleFirst", 1);
-        PlayerPrefs.Save();
-        Restart();
+        RestartAtMainMenu();
         Run("send UI/SelectStageRoot OnEnterGame", "wait 3.2");
     }
 
@@ -108,9 +106,9 @@ public class RunTests : GameTest
         Assert.Equal(0.3f, Time.timeScale);
         Run("send " + Player + "/qingjia DoSkill", "send " + Player + "/qingjia TimeRestore");
         Assert.Equal(1f, Time.timeScale);
-        Assert.Contains(Run_ + "/YanTieSui", Run("show"));
+        Assert.Contains(Run_ + "/ShuangYanZan", Run("show"));
         Run("wait 8.5");
-        Assert.DoesNotContain("YanTieSui", Run("show"));
+        Assert.DoesNotContain("ShuangYanZan", Run("show"));
     }
 
     [Fact]

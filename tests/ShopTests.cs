@@ -13,9 +13,7 @@ public class ShopTests : GameTest
 
     void OpenShop(int diamonds)
     {
-        PlayerPrefs.SetInt("KeySelectRoleFirst", 0);
-        PlayerPrefs.Save();
-        Restart();
+        RestartAtMainMenu();
         GodBLL.publicData.attrGouYu = diamonds;
         Run("send UI/SelectStageRoot ClickShop", "wait 0.1");
     }

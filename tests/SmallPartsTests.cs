@@ -32,9 +32,7 @@ public class SmallPartsTests : GameTest
     [Fact]
     public void SkyFollowsTheCameraAndTurnsWaterFollowsQuality()
     {
-        PlayerPrefs.SetInt("KeySelectRoleFirst", 0);
-        PlayerPrefs.Save();
-        Restart();
+        RestartAtMainMenu();
         Run("send UI/SelectStageRoot OnEnterGame", "wait 4");
         string show = Run("show");
         Assert.Contains("GameMainRoot/sky/waterHight", show);
