@@ -369,7 +369,7 @@ public partial class PlayerManager : MonoBehaviour
         eAnimatorState = Enum_PlayerAnimatorState.jump;
         playerAnimator.SetInteger("iAnimatorState", (int)eAnimatorState);
         TimeCounter.AddTimeData(fJumpTime, JumpEnd, null, true);
-        CountMission(CollectData.Enum_CountType.TiaoYue, MissionData.Enum_ChengJiuCheckType.PlayerControl);
+        playerCount.CountMission(CollectData.Enum_CountType.TiaoYue, MissionData.Enum_ChengJiuCheckType.PlayerControl);
     }
 
     /// <summary>
@@ -386,7 +386,7 @@ public partial class PlayerManager : MonoBehaviour
         eAnimatorState = Enum_PlayerAnimatorState.slide;
         playerAnimator.SetInteger("iAnimatorState", (int)eAnimatorState);
         TimeCounter.AddTimeData(fSlideTime, SlideEnd, null, true);
-        CountMission(CollectData.Enum_CountType.DiHua, MissionData.Enum_ChengJiuCheckType.PlayerControl);
+        playerCount.CountMission(CollectData.Enum_CountType.DiHua, MissionData.Enum_ChengJiuCheckType.PlayerControl);
     }
 
     void JumpEnd(List<object> list)
@@ -433,12 +433,12 @@ public partial class PlayerManager : MonoBehaviour
             case Enum_ItemType.DaoJu:
                 CheckDaoJuEffect(item, trigger);
                 item.AddToBuffer();
-                CountMission(CollectData.Enum_CountType.ShouJiDaoJu, MissionData.Enum_ChengJiuCheckType.EarnItem);
+                playerCount.CountMission(CollectData.Enum_CountType.ShouJiDaoJu, MissionData.Enum_ChengJiuCheckType.EarnItem);
                 break;
             case Enum_ItemType.JinBi:
                 GameMainBLL.ins.iStageEarnMoney += playerBuff.bDoubleCoin ? 2 : 1;
                 item.AddToBuffer();
-                CountMission(CollectData.Enum_CountType.ChiJinBi, MissionData.Enum_ChengJiuCheckType.EarnItem);
+                playerCount.CountMission(CollectData.Enum_CountType.ChiJinBi, MissionData.Enum_ChengJiuCheckType.EarnItem);
                 break;
             case Enum_ItemType.Enemy:
             case Enum_ItemType.Collider:
@@ -466,7 +466,7 @@ public partial class PlayerManager : MonoBehaviour
         eAnimatorState = Enum_PlayerAnimatorState.dead;
         playerAnimator.SetInteger("iAnimatorState", (int)eAnimatorState);
         RemoveCiTieEffect_Xifu();
-        CountMission(CollectData.Enum_CountType.JueSeSiWang, MissionData.Enum_ChengJiuCheckType.PlayerAction);
+        playerCount.CountMission(CollectData.Enum_CountType.JueSeSiWang, MissionData.Enum_ChengJiuCheckType.PlayerAction);
         GameMainBLL.ins.GameOver();
     }
 
@@ -489,16 +489,7 @@ public partial class PlayerManager : MonoBehaviour
             StartCountAnger();
         }
         bReviving = false;
-        CountMission(CollectData.Enum_CountType.FuHuoCiShu, MissionData.Enum_ChengJiuCheckType.PlayerAction);
-    }
-
-    /// <summary>
-    /// 任务与成就计数
-    /// </summary>
-    void CountMission(CollectData.Enum_CountType type, MissionData.Enum_ChengJiuCheckType checkType)
-    {
-        GodBLL.missionData.AddOtherCount(type, 1);
-        GodBLL.missionData.CheckChengJiu(checkType);
+        playerCount.CountMission(CollectData.Enum_CountType.FuHuoCiShu, MissionData.Enum_ChengJiuCheckType.PlayerAction);
     }
     #endregion
 

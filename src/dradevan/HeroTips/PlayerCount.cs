@@ -13,8 +13,16 @@ namespace dradevan.HeroTips
         public void PlayerUseSkill()
         {
             iUseSkillNum++;
-            GodBLL.missionData.AddOtherCount(CollectData.Enum_CountType.ShiFangJiNeng, 1);
-            GodBLL.missionData.CheckChengJiu(MissionData.Enum_ChengJiuCheckType.PlayerAction);
+            CountMission(CollectData.Enum_CountType.ShiFangJiNeng, MissionData.Enum_ChengJiuCheckType.PlayerAction);
+        }
+
+        /// <summary>
+        /// 任务与成就计数
+        /// </summary>
+        public void CountMission(CollectData.Enum_CountType type, MissionData.Enum_ChengJiuCheckType checkType)
+        {
+            GodBLL.missionData.AddOtherCount(type, 1);
+            GodBLL.missionData.CheckChengJiu(checkType);
         }
     }
 }
