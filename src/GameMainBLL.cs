@@ -69,18 +69,19 @@ public class GameMainBLL : MonoBehaviour
     }
 
     /// <summary>
-    /// 暂停：时间与角色的计时停下，无尽模式打开暂停界面
+    /// 暂停：只有无尽模式有暂停界面；时间与角色的计时停下
     /// </summary>
     public void Pause()
     {
+        if (!ConstValue.isEndless)
+        {
+            return;
+        }
         GodBLL.isPause = true;
         GameRootBLL.SetTimeScale(0);
         PlayerManager.ins.PauseAllCounter();
-        if (ConstValue.isEndless)
-        {
-            Transform trans = ConstTools.NewPrefab("GamePause_Endless", Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
-            trans.GetComponent<GamePause_Endless>().objGameMainBLL = gameObject;
-        }
+        Transform trans = ConstTools.NewPrefab("GamePause_Endless", Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
+        trans.GetComponent<GamePause_Endless>().objGameMainBLL = gameObject;
     }
 
     /// <summary>

@@ -34,6 +34,8 @@ public partial class PlayerManager : MonoBehaviour
     int iStunnedKey = -1;
     int iSpeedUpCounterIndex = -1;
     int iImReviveKey = -1;
+    int iJumpKey = -1;
+    int iSlideKey = -1;
     #endregion
 
     #region 数值
@@ -123,6 +125,13 @@ public partial class PlayerManager : MonoBehaviour
     public AngerChange OnAngerChange;
 
     bool bSkillTeachShown;
+
+    /// <summary>
+    /// 连续吃金币：一秒内吃到下一个算连击
+    /// </summary>
+    int iLianJiNum;
+    float fLastCoinTime;
+    LianJi_Effect lianJi;
     Vector2 v2TouchStart;
     float fTouchStartTime;
     bool bTouching;
@@ -368,7 +377,7 @@ public partial class PlayerManager : MonoBehaviour
         transform.localPosition = v3;
         eAnimatorState = Enum_PlayerAnimatorState.jump;
         playerAnimator.SetInteger("iAnimatorState", (int)eAnimatorState);
-        TimeCounter.AddTimeData(fJumpTime, JumpEnd, null, true);
+        iJumpKey = TimeCounter.SetTimeData(iJumpKey, fJumpTime, JumpEnd, null, true);
         playerCount.CountMission(CollectData.Enum_CountType.TiaoYue, MissionData.Enum_ChengJiuCheckType.PlayerControl);
     }
 
@@ -385,7 +394,7 @@ public partial class PlayerManager : MonoBehaviour
         bSliding = true;
         eAnimatorState = Enum_PlayerAnimatorState.slide;
         playerAnimator.SetInteger("iAnimatorState", (int)eAnimatorState);
-        TimeCounter.AddTimeData(fSlideTime, SlideEnd, null, true);
+        iSlideKey = TimeCounter.SetTimeData(iSlideKey, fSlideTime, SlideEnd, null, true);
         playerCount.CountMission(CollectData.Enum_CountType.DiHua, MissionData.Enum_ChengJiuCheckType.PlayerControl);
     }
 
@@ -428,6 +437,12 @@ public partial class PlayerManager : MonoBehaviour
         }
 
         ItemNode item = trigger.itemNode;
+        if (trigger.itemSingleEffect == Enum_ItemSingleEffect.XuanYun)
+        {
+            BeStunned();
+            item.AddToBuffer();
+            return;
+        }
         switch (item.type)
         {
             case Enum_ItemType.DaoJu:
@@ -438,6 +453,7 @@ public partial class PlayerManager : MonoBehaviour
             case Enum_ItemType.JinBi:
                 GameMainBLL.ins.iStageEarnMoney += playerBuff.bDoubleCoin ? 2 : 1;
                 item.AddToBuffer();
+                ShowLianJi();
                 playerCount.CountMission(CollectData.Enum_CountType.ChiJinBi, MissionData.Enum_ChengJiuCheckType.EarnItem);
                 break;
             case Enum_ItemType.Enemy:
@@ -452,6 +468,24 @@ public partial class PlayerManager : MonoBehaviour
                 }
                 break;
         }
+    }
+
+    /// <summary>
+    /// 连击：从第二个金币起显示连击数
+    /// </summary>
+    void ShowLianJi()
+    {
+        iLianJiNum = Time.time - fLastCoinTime <= 1f ? iLianJiNum + 1 : 1;
+        fLastCoinTime = Time.time;
+        if (iLianJiNum < 2)
+        {
+            return;
+        }
+        if (lianJi == null)
+        {
+            lianJi = ConstTools.LoadNewPrefab("LianJi_Effect", Enum_PrefabType.UI, GameMainBLL.ins.uiRootBLL.transform).GetComponent<LianJi_Effect>();
+        }
+        lianJi.InitLianJi(iLianJiNum, lianJi.GetComponent<Animator>());
     }
 
     /// <summary>
@@ -666,6 +700,10 @@ public partial class PlayerManager : MonoBehaviour
         bCastSkill = false;
         bSkillCamera = false;
         CCShowEnd();
+        if (iKeyAutoAddAnger == -1 && !IsAngerFull())
+        {
+            StartCountAnger();
+        }
     }
 
     public void JieLiEnd()

@@ -17,6 +17,7 @@ public class SelectStageRoot : MonoBehaviour
         Transform transRun = LoadGame();
         ConstTools.LoadNewPrefab("TeachRoot", Enum_PrefabType.Game, transRun);
         PlayerManager.ins.waitForInput = true;
+        PlayerManager.ins.isTeach = true;
     }
 
     /// <summary>

@@ -109,13 +109,46 @@ public class RunTests : GameTest
         Assert.Contains(Run_ + "/ShuangYanZan", Run("show"));
         Run("wait 8.5");
         Assert.DoesNotContain("ShuangYanZan", Run("show"));
+
+        Run("send " + Player + "/qingjia EndSkillShow", "wait 11");
+        Assert.True(player.IsAngerFull());
+        Run("send " + Run_ + "/GameUIRoot/gameRoot ClickSkill");
+        Assert.Equal(0f, player.angerValue);
     }
 
     [Fact]
-    public void StunReversesInputUntilItEnds()
+    public void ASecondJumpLastsItsFullTime()
     {
         StartRunFromMenu();
-        player.BeStunned();
+        Swipe(0, 80);
+        Swipe(0, -80);
+        Swipe(0, 80);
+        Run("wait 0.75");
+        Assert.Equal(3f, player.transform.localPosition.y);
+        Run("wait 0.2");
+        Assert.Equal(0f, player.transform.localPosition.y);
+    }
+
+    [Fact]
+    public void CoinsWithinASecondShowTheCombo()
+    {
+        StartRunFromMenu();
+        string coin = "open Prefabs/Item/JinBi " + Run_, hit = "hit " + Player + " " + Run_ + "/JinBi";
+        Run(coin, hit, "wait 1.2", coin, hit);
+        Assert.DoesNotContain("LianJi_Effect", Run("show"));
+        Run("wait 0.5", coin, hit);
+        LianJi_Effect combo = GameObject.Find(Run_ + "/GameUIRoot/LianJi_Effect").GetComponent<LianJi_Effect>();
+        Assert.Equal("shuzi_2", combo.spriteNum_3[0].spriteName);
+    }
+
+    [Fact]
+    public void StunItemReversesInputUntilItEnds()
+    {
+        StartRunFromMenu();
+        Run("open Prefabs/Item/XuanYun " + Run_, "hit " + Player + " " + Run_ + "/XuanYun");
+        Assert.Contains(Player + "/Eff_Role_xuanyun", Run("show"));
+        Swipe(0, 80);
+        Assert.Equal(Enum_PlayerAnimatorState.slide, Field<Enum_PlayerAnimatorState>("eAnimatorState"));
         Swipe(80, 0);
         Assert.Equal(-3f, player.transform.localPosition.x);
         Run("wait 3.2");
@@ -171,5 +204,16 @@ public class RunTests : GameTest
         Assert.False(player.waitForInput);
         Run("wait 1");
         Assert.True(player.attrSumStraightDis > dis);
+    }
+
+    [Fact]
+    public void TeachRunShowsTheSkillHintAndHasNoPause()
+    {
+        Run("send UI/FirstSelectRoleRoot/FirstSelectRole ClickNext", "wait 3.2");
+        Run("send " + Run_ + "/GameUIRoot ClickPause");
+        Assert.Equal(1f, Time.timeScale);
+        Run("wait 10.5");
+        Assert.True(GameMainBLL.ins.uiRootBLL.label_DaoJiShi.gameObject.activeSelf);
+        Assert.Equal(Text.Text_TouchSkillButton, GameMainBLL.ins.uiRootBLL.label_DaoJiShi.text);
     }
 }
