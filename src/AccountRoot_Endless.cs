@@ -10,5 +10,19 @@ public class AccountRoot_Endless : MonoBehaviour
     public void Set_Account(int meter)
     {
         label_meter.text = meter + "米";
+        //破纪录时保存
+        if (GodBLL.HighMeter <= meter)
+        {
+            GodBLL.ins.SaveHighScore(meter);
+        }
+    }
+
+    /// <summary>
+    /// 返回主页
+    /// </summary>
+    public void ClickBack()
+    {
+        GodBLL.ins.LoadMainMenu();
+        GameObject.Destroy(gameObject);
     }
 }

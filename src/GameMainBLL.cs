@@ -56,6 +56,10 @@ public class GameMainBLL : MonoBehaviour
     /// </summary>
     public void JumpDaoJiShi()
     {
+        if (GodBLL.isPause)
+        {
+            Resume();
+        }
         fDaoJiShi = 0;
         uiRootBLL.label_DaoJiShi.gameObject.SetActive(false);
         PlayerManager.ins.StartRun();

@@ -33,6 +33,9 @@ public class LiBaoPushBLL
         {
             view.event_Key_Left = event_Key_Left;
             view.event_Key_Right = event_Key_Right;
+            //礼包下面的复活界面：在礼包里付费复活后一起关闭
+            Footprint_CS.isOpenFoot = true;
+            Footprint_CS.PressIn(((UnityEngine.MonoBehaviour)event_Key_Right.Target).gameObject);
         }
         else if (OnEvent_Laod_Fail_LiBao != null)
         {

@@ -45,6 +45,11 @@ public class PayALL
             {
                 GiveLiBao(ID5_Pay);
             }
+            else if (result != Enum_PayResult.支付成功)
+            {
+                //没付款，礼包不到账，也不刷新
+                OnCallBack_Refresh = null;
+            }
             callBack(list, result);
         });
     }

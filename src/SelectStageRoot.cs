@@ -47,7 +47,7 @@ public class SelectStageRoot : MonoBehaviour
         GameObject.Destroy(gameObject);
     }
 
-    static Transform LoadGame()
+    public static Transform LoadGame()
     {
         GodBLL.gameState = Enum_GameState.Game_Running;
         return ConstTools.NewPrefab("GameMainRoot", Enum_PrefabType.Game, Enum_PoolName.God.ToString());

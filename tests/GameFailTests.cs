@@ -62,6 +62,10 @@ public class GameFailTests : GameTest
         Assert.Contains("UI/GameAccountUiRoot_Endless_33/label_meter \"" + dis + "米\"", show);
         Assert.DoesNotContain("GameMainRoot", show);
         Assert.DoesNotContain(Fail, show);
+        Assert.Equal(dis, PlayerPrefs.GetInt("KeyHighMeter"));
+        Run("send UI/GameAccountUiRoot_Endless_33 ClickBack", "wait 0.1");
+        Assert.Contains("UI/SelectStageRoot", Run("show"));
+        Assert.DoesNotContain("GameAccountUiRoot", Run("show"));
 
         DieInRun(false, 0);
         GameMainBLL.ins.iStageEarnMoney = 7;
@@ -70,6 +74,21 @@ public class GameFailTests : GameTest
         Assert.Contains("UI/GameAccountUiRoot_33/label_time \"0秒\"", show);
         Assert.Contains("UI/GameAccountUiRoot_33/label_money \"7\"", show);
         Assert.DoesNotContain("GameMainRoot", show);
+        Run("send UI/GameAccountUiRoot_33 ClickBack", "wait 0.1");
+        Assert.Contains("UI/SelectStageRoot", Run("show"));
+        Assert.DoesNotContain("GameAccountUiRoot", Run("show"));
+    }
+
+    [Fact]
+    public void APaidReviveThroughTheOpenedPackageClosesTheReviveScreen()
+    {
+        DieInRun(true, 0);
+        PayChannel.AnswerPaid = true;
+        Run("send UI/LiBao_复活大礼包 ClickOK", "wait 0.1");
+        Assert.False(PlayerManager.ins.dead);
+        string show = Run("show");
+        Assert.DoesNotContain(Fail, show);
+        Assert.DoesNotContain("UI/LiBao_", show);
     }
 
     [Fact]

@@ -1,3 +1,4 @@
+using dradevan.Tools;
 using UnityEngine;
 using Xunit;
 
@@ -59,5 +60,21 @@ public class GamePauseTests : GameTest
         Assert.DoesNotContain(Pause, show);
         Assert.Contains("UI/SelectStageRoot", show);
         Assert.Equal(1f, Time.timeScale);
+    }
+
+    [Fact]
+    public void RestartGivesANewEndlessRunAndSkippingMovesOn()
+    {
+        StartEndlessRun(0);
+        Run("send " + Run_ + "/GameUIRoot ClickPause", "send " + Pause + " ClickRestart", "wait 4");
+        Assert.True(ConstValue.isEndless && ConstValue.isScreenTouch);
+        Assert.DoesNotContain("BigLoadingRoot", Run("show"));
+        int dis = PlayerManager.ins.attrSumStraightDis;
+        Run("wait 1");
+        Assert.InRange(PlayerManager.ins.attrSumStraightDis - dis, 19, 21);
+
+        Run("send " + Run_ + "/GameUIRoot ClickPause", "send " + Pause + " DelObj", "wait 1");
+        Assert.InRange(PlayerManager.ins.attrSumStraightDis - dis, 39, 41);
+        Assert.DoesNotContain(Pause, Run("show"));
     }
 }

@@ -15,5 +15,14 @@ namespace Game.BLL
             label_time.text = Mathf.FloorToInt(time) + "秒";
             label_money.text = money.ToString();
         }
+
+        /// <summary>
+        /// 返回主页
+        /// </summary>
+        public void ClickBack()
+        {
+            GodBLL.ins.LoadMainMenu();
+            GameObject.Destroy(gameObject);
+        }
     }
 }
