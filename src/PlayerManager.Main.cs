@@ -370,7 +370,7 @@ public partial class PlayerManager : MonoBehaviour
         {
             return;
         }
-        SlideEnd(null);
+        SlideEnd();
         bJumping = true;
         Vector3 v3 = transform.localPosition;
         v3.y = fJumpHeight;
@@ -400,10 +400,17 @@ public partial class PlayerManager : MonoBehaviour
 
     void JumpEnd(List<object> list)
     {
+        iJumpKey = -1;
         JumpEnd();
     }
 
     void SlideEnd(List<object> list)
+    {
+        iSlideKey = -1;
+        SlideEnd();
+    }
+
+    void SlideEnd()
     {
         if (!bSliding)
         {

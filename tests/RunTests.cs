@@ -117,7 +117,7 @@ public class RunTests : GameTest
     }
 
     [Fact]
-    public void ASecondJumpLastsItsFullTime()
+    public void JumpsAndSlidesLastTheirFullTimeEachTime()
     {
         StartRunFromMenu();
         Swipe(0, 80);
@@ -127,6 +127,12 @@ public class RunTests : GameTest
         Assert.Equal(3f, player.transform.localPosition.y);
         Run("wait 0.2");
         Assert.Equal(0f, player.transform.localPosition.y);
+
+        for (int i = 0; i < 6; i++)
+        {
+            Run("touch began 100 200", "touch ended 100 100", "wait 0.9");
+        }
+        Assert.Equal(7, GodBLL.missionData.dataChengJiu.GetCount(CollectData.Enum_CountType.DiHua));
     }
 
     [Fact]
