@@ -19,5 +19,6 @@ public class GamePopupBLL : MonoBehaviour
         GamePopupBLL popup = trans.GetComponent<GamePopupBLL>();
         popup.label_title.text = title;
         popup.label_text.text = text;
+        ObjectManager.Destroy(Enum_PoolName.UI.ToString(), trans, 2f, false);
     }
 }

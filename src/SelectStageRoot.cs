@@ -47,6 +47,15 @@ public class SelectStageRoot : MonoBehaviour
         GameObject.Destroy(gameObject);
     }
 
+    /// <summary>
+    /// 打开任务界面
+    /// </summary>
+    public void ClickMission()
+    {
+        ConstTools.NewPrefab("MissonView", Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
+        GameObject.Destroy(gameObject);
+    }
+
     public static Transform LoadGame()
     {
         GodBLL.gameState = Enum_GameState.Game_Running;

@@ -37,6 +37,8 @@ public class MissionTests : GameTest
         }
         Assert.True(GodBLL.missionData.arrCurrentMissionData[0].attrFinish);
         Assert.Contains("UI/MissionFinishPopup/label_text \"跳跃10次\"", Run("show"));
+        Run("wait 2");
+        Assert.DoesNotContain("UI/MissionFinishPopup", Run("show"));
         Assert.StartsWith("10001|1*", PlayerPrefs.GetString("KeyMissionID"));
 
         Object.DestroyImmediate(GameMainBLL.ins.gameObject);
@@ -56,14 +58,44 @@ public class MissionTests : GameTest
         Assert.Equal(MissionCondition.Enum_ChengJiuState.Finished, jump200.enumChengJiuState);
         Assert.Equal("[00ff00]200[-]/200", GodBLL.missionData.GetChengJiuState(jump200));
 
-        Assert.True(GodBLL.missionData.LingQuChengJiu(jump200));
-        Assert.Equal(5, GodBLL.publicData.attrGouYu);
-        Assert.Equal(50, GodBLL.publicData.attrChengJiu);
-        Assert.Equal(MissionCondition.Enum_ChengJiuState.YiLingQu, jump200.enumChengJiuState);
-        Assert.Contains("UI/PopupLabel/label_text \"[00ff00]成就 +50[-]\"", Run("show"));
 
         MissionCondition rank1 = GodBLL.missionData.listChengJiu.Find(con => con.iID == 31001);
         Assert.Equal("[00ff00]0[-]/1", GodBLL.missionData.GetChengJiuState(rank1));
         Assert.Equal("[ff0000]0[-][ffff00]20[-]", GodBLL.missionData.GetMissionState(GodBLL.missionData.arrCurrentMissionData[0]).Replace("/", ""));
+    }
+
+    [Fact]
+    public void TheMissionScreenShowsTheMissionsAndClaimsAReachedAchievement()
+    {
+        const string View = "UI/MissonView";
+        PlayerPrefs.SetString("KeyMissionID", "10006|1*20008|0*30004|0");
+        PlayerPrefs.SetString("KeyChengJiuData", "91:200");
+        RestartAtMainMenu();
+        Run("send UI/SelectStageRoot ClickMission", "wait 0.1");
+        string show = Run("show");
+        Assert.Contains(View + "/objParent_RiChang/node_0/objFinished", show);
+        Assert.Contains(View + "/objParent_RiChang/node_1/label_num \"[ff0000]0[-]/[ffff00]100[-]\"", show);
+        Assert.DoesNotContain(View + "/objParent_RiChang/node_1/objFinished", show);
+        string row = View + "/objParent_ChengJiu/node_" + GodBLL.missionData.listChengJiu.FindIndex(con => con.iID == 91001);
+        Assert.Contains(row + "/label_text \"跳跃达到200次\"", show);
+        Assert.Contains(row + "/label_num \"[00ff00]200[-]/200\"", show);
+        Assert.Contains(row + "/objLingQu", show);
+        Assert.DoesNotContain(View + "/objParent_ChengJiu/node_0/objLingQu", show);
+
+        Run("send " + row + " Click_LingQu", "wait 0.1");
+        Assert.Equal(5, GodBLL.publicData.attrGouYu);
+        Assert.Equal(50, GodBLL.publicData.attrChengJiu);
+        Assert.Contains("91001|2", PlayerPrefs.GetString("KeyChengJiuState"));
+        row = View + "/objParent_ChengJiu/node_" + GodBLL.missionData.listChengJiu.FindIndex(con => con.iID == 91001);
+        show = Run("show");
+        Assert.Contains(row + "/objFinished", show);
+        Assert.DoesNotContain(row + "/objLingQu", show);
+        Assert.Contains("UI/PopupLabel/label_text \"[00ff00]成就 +50[-]\"", show);
+        Run("wait 2");
+        Assert.DoesNotContain("UI/PopupLabel", Run("show"));
+
+        Run("send " + View + " ClickBack", "wait 0.1");
+        Assert.Contains("UI/SelectStageRoot", Run("show"));
+        Assert.DoesNotContain(View, Run("show"));
     }
 }

@@ -19,6 +19,7 @@ namespace dradevan.Effect
             }
             trans.localPosition = position;
             trans.GetComponent<PopupLabelBLL>().label_text.text = string.Format("[{0:x2}{1:x2}{2:x2}]{3}[-]", (int)(color.r * 255), (int)(color.g * 255), (int)(color.b * 255), text);
+            ObjectManager.Destroy(Enum_PoolName.UI.ToString(), trans, 2f, false);
         }
     }
 }
