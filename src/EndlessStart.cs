@@ -65,7 +65,7 @@ public class EndlessStart : MonoBehaviour
 
 	void BeginRun()
 	{
-        SetBox(true);
+        SetBox(false);
 		// 初始化
         for (int i = 0; i < per.Length; i++ )
         {

@@ -101,7 +101,7 @@ public class GameFailBLL : MonoBehaviour
 
 		int[] _iTimeArray = new int[4];
 
-		if (iDay > 1) {
+		if (iDay >= 1) {
 			_iTimeArray [0] = iDay / 10;
 			_iTimeArray [1] = iDay % 10;
 			_iTimeArray [2] = iHour / 10;

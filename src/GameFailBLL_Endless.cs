@@ -93,7 +93,7 @@ public class GameFailBLL_Endless : MonoBehaviour {
 		string aaa = iDay+"天"+iHour+"小时"+iMinute+"分钟";
 
 		int[] arr = new int[4];
-		if (iDay > 1)
+		if (iDay >= 1)
 		{
 			arr[0] = iDay/10; // 十天
 			arr[1] = iDay%10; // 天

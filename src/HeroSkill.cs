@@ -12,6 +12,7 @@ public class HeroSkill : MonoBehaviour
 
     protected void OnSpawned()
     {
+        fDistanceTotal = 0.0f;
         Invoke("DeleteSelf", fDeleteDelay);
     }
 

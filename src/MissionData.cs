@@ -803,6 +803,8 @@ public class MissionData
                     UiShowView(con);
 
                     con.attrFinish = true;
+                    index_mission_over_bool[i] = true;
+                    condetionIndex++;
                     dirty = true;
                 }
             }
@@ -905,6 +907,7 @@ public class MissionData
                         {
                             con.attrFinish = (finishi == 1);
                             con.dataMission = new CollectData(); //数据可能为空 后面在生成
+                            AddCollectDataToList(con.dataMission);
                             arrCurrentMissionData[len] = con;
                         }
                     }

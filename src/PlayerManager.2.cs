@@ -93,9 +93,9 @@ public partial class PlayerManager : MonoBehaviour {
 			return ;
 		}
 		if(bBorder){
-			ChangeMatShader(GameMainBLL.ins.shaderBase);
-		}else{
 			ChangeMatShader(GameMainBLL.ins.shaderBorder);
+		}else{
+			ChangeMatShader(GameMainBLL.ins.shaderBase);
 		}
 	}
 

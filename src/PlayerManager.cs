@@ -165,7 +165,10 @@ public partial class PlayerManager : MonoBehaviour
                     SoundManager.PlayerSoundEffect(Enum_SoundEffect.Sound_Eff_CiTie);
                     DanMu_ListByRight( itemSingleEffect );
 
-					transCiTieEffect = EffectManager.LoadEffect( "Eff_Role_CiTie", GetGuadian_Heart(), Vector3.zero, Quaternion.identity);
+					if( transCiTieEffect == null )
+					{
+						transCiTieEffect = EffectManager.LoadEffect( "Eff_Role_CiTie", GetGuadian_Heart(), Vector3.zero, Quaternion.identity);
+					}
 
                     AddCiTieEffect_Xifu( );
 
@@ -540,7 +543,10 @@ public partial class PlayerManager : MonoBehaviour
         {
             ObjectManager.Destroy(EffectManager.strPoolName, transEffectChargeRunning, this.transform);
             transEffectChargeRunning = null;
-            transCiTieEffect = null;    //eff_citie_r是eff_godspeedup预设体的子级物体
+            if (!playerBuff.bCiTie)     //磁铁道具还在时,它的特效由RemoveCiTieEffect回收
+            {
+                transCiTieEffect = null;    //eff_citie_r是eff_godspeedup预设体的子级物体
+            }
         }
         EffectManager.LoadEffect("Eff_Role_GodSpeedUp_1", this.transform, Vector3.zero, Quaternion.identity);
         SoundManager.PlayerSoundEffect(Enum_SoundEffect.Sound_Eff_ChongCiEnd);
@@ -564,6 +570,11 @@ public partial class PlayerManager : MonoBehaviour
         if ( iWuDiKey != -1 )
         {
             TimeCounter.PauseTimeData( iWuDiKey );
+        }
+
+        if ( iWuDiFirstEffectKey != -1 )
+        {
+            TimeCounter.PauseTimeData( iWuDiFirstEffectKey );
         }
 
         if( iCiTieKey != -1 )
@@ -604,6 +615,11 @@ public partial class PlayerManager : MonoBehaviour
         if ( iWuDiKey != -1 )
         {
             TimeCounter.ResumeTimeData( iWuDiKey );
+        }
+
+        if ( iWuDiFirstEffectKey != -1 )
+        {
+            TimeCounter.ResumeTimeData( iWuDiFirstEffectKey );
         }
 
         if( iCiTieKey != -1 )

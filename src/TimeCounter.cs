@@ -423,14 +423,17 @@ public class TimeCounter : MonoBehaviour {
 
         i = listData.Count - 1;
         for (; i >= 0; i--) {
+            if (i >= listData.Count)
+                continue;   //回调里可能清除了计时
             data = listData[i];
             if (data.IsTimeOut()) {
+                listData.RemoveAt(i);   //先移出列表,回调里用同一个key重新计时,会得到新的计时
                 try {
                     data.TimeOutMethod();
                 } catch (Exception e) {
                     dradevan.Tools.Debug.LogError(e.ToString());
                 }
-                AddNodeToDeleList(data);
+                listDataBuffer.Add(data);
             }
         }
     }

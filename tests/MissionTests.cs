@@ -25,6 +25,10 @@ public class MissionTests : GameTest
         Assert.Equal("10006|0*20008|0*30004|0", PlayerPrefs.GetString("KeyMissionID"));
         Assert.Equal(MissionCondition.missionType.DiHua, missions[0].type);
         Assert.Equal(20, missions[0].iConditionNum);
+
+        RestartAtMainMenu();
+        Run("send UI/SelectStageRoot OnEnterGame", "wait 3.2", "touch began 100 200", "touch ended 100 100");
+        Assert.Equal(1, GodBLL.missionData.arrCurrentMissionData[0].dataMission.GetCount(CollectData.Enum_CountType.DiHua));
     }
 
     [Fact]

@@ -75,6 +75,20 @@ public class RunTests : GameTest
     }
 
     [Fact]
+    public void MagnetEffectLeavesWhenTheMagnetEndsAfterASecondMagnetOrASprint()
+    {
+        StartRunFromMenu();
+        string magnet = "open Prefabs/Item/CiTie " + Run_, hitMagnet = "hit " + Player + " " + Run_ + "/CiTie";
+        Run(magnet, hitMagnet, "wait 1", magnet, hitMagnet);
+        Assert.Contains("Eff_Role_CiTie", Run("show"));
+        Run("wait 7");
+        Assert.DoesNotContain("Eff_Role_CiTie", Run("show"));
+
+        Run("open Prefabs/Item/ChongCi " + Run_, "hit " + Player + " " + Run_ + "/ChongCi", "wait 1", magnet, hitMagnet, "wait 7");
+        Assert.DoesNotContain("Eff_Role_CiTie", Run("show"));
+    }
+
+    [Fact]
     public void ObstacleKillsAnUnshieldedPlayerButNotAShieldedOne()
     {
         StartRunFromMenu();

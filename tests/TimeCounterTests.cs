@@ -41,5 +41,12 @@ public class TimeCounterTests : GameTest
         Assert.Equal(1, cleared);
         host.Wait(11f);
         Assert.Equal(1, cleared);
+
+        int rearmed = 0;
+        TimeData.TimeOut again = null;
+        again = list => { if (++rearmed == 1) key = TimeCounter.SetTimeData(key, 0.5f, again); };
+        key = TimeCounter.SetTimeData(-1, 0.5f, again);
+        host.Wait(1.4f);
+        Assert.Equal(2, rearmed);
     }
 }
