@@ -25,6 +25,11 @@ public class RunTests : GameTest
         Run("send UI/SelectStageRoot OnEnterGame", "wait 3.2");
     }
 
+    void TakeItem(string item)
+    {
+        Run("open Prefabs/Item/" + item + " " + Run_, "hit " + Player + " " + Run_ + "/" + item);
+    }
+
     void Swipe(float dx, float dy)
     {
         Run("touch began 100 100", "touch moved " + (100 + dx) + " " + (100 + dy), "touch ended " + (100 + dx) + " " + (100 + dy));
@@ -58,7 +63,8 @@ public class RunTests : GameTest
     public void ShieldItemTakesEffectAndEndsAfterItsTimeLaterWhenPaused()
     {
         StartRunFromMenu();
-        Run("open Prefabs/Item/HuDun " + Run_, "hit " + Player + " " + Run_ + "/HuDun", "wait 0.1");
+        TakeItem("HuDun");
+        Run("wait 0.1");
         Assert.True(Field<PlayerBuff>("playerBuff").bHudun);
         Assert.Contains(Player + "/Eff_Role_Defense", Run("show"));
         Assert.DoesNotContain(Run_ + "/HuDun", Run("show"));
@@ -78,13 +84,17 @@ public class RunTests : GameTest
     public void MagnetEffectLeavesWhenTheMagnetEndsAfterASecondMagnetOrASprint()
     {
         StartRunFromMenu();
-        string magnet = "open Prefabs/Item/CiTie " + Run_, hitMagnet = "hit " + Player + " " + Run_ + "/CiTie";
-        Run(magnet, hitMagnet, "wait 1", magnet, hitMagnet);
+        TakeItem("CiTie");
+        Run("wait 1");
+        TakeItem("CiTie");
         Assert.Contains("Eff_Role_CiTie", Run("show"));
         Run("wait 7");
         Assert.DoesNotContain("Eff_Role_CiTie", Run("show"));
 
-        Run("open Prefabs/Item/ChongCi " + Run_, "hit " + Player + " " + Run_ + "/ChongCi", "wait 1", magnet, hitMagnet, "wait 7");
+        TakeItem("ChongCi");
+        Run("wait 1");
+        TakeItem("CiTie");
+        Run("wait 7");
         Assert.DoesNotContain("Eff_Role_CiTie", Run("show"));
     }
 
@@ -92,12 +102,14 @@ public class RunTests : GameTest
     public void ObstacleKillsAnUnshieldedPlayerButNotAShieldedOne()
     {
         StartRunFromMenu();
-        Run("open Prefabs/Item/ChongCi " + Run_, "hit " + Player + " " + Run_ + "/ChongCi");
-        Run("open Prefabs/Item/ZhangAi " + Run_, "hit " + Player + " " + Run_ + "/ZhangAi", "wait 0.1");
+        TakeItem("ChongCi");
+        TakeItem("ZhangAi");
+        Run("wait 0.1");
         Assert.False(player.dead);
         Assert.DoesNotContain(Run_ + "/ZhangAi", Run("show"));
 
-        Run("wait 5.5", "open Prefabs/Item/ZhangAi " + Run_, "hit " + Player + " " + Run_ + "/ZhangAi");
+        Run("wait 5.5");
+        TakeItem("ZhangAi");
         Assert.True(player.dead);
         Assert.True(GameMainBLL.ins.isGameOver);
         int dis = player.attrSumStraightDis;
@@ -153,10 +165,12 @@ public class RunTests : GameTest
     public void CoinsWithinASecondShowTheCombo()
     {
         StartRunFromMenu();
-        string coin = "open Prefabs/Item/JinBi " + Run_, hit = "hit " + Player + " " + Run_ + "/JinBi";
-        Run(coin, hit, "wait 1.2", coin, hit);
+        TakeItem("JinBi");
+        Run("wait 1.2");
+        TakeItem("JinBi");
         Assert.DoesNotContain("LianJi_Effect", Run("show"));
-        Run("wait 0.5", coin, hit);
+        Run("wait 0.5");
+        TakeItem("JinBi");
         LianJi_Effect combo = GameObject.Find(Run_ + "/GameUIRoot/LianJi_Effect").GetComponent<LianJi_Effect>();
         Assert.Equal("shuzi_2", combo.spriteNum_3[0].spriteName);
     }
@@ -165,7 +179,7 @@ public class RunTests : GameTest
     public void StunItemReversesInputUntilItEnds()
     {
         StartRunFromMenu();
-        Run("open Prefabs/Item/XuanYun " + Run_, "hit " + Player + " " + Run_ + "/XuanYun");
+        TakeItem("XuanYun");
         Assert.Contains(Player + "/Eff_Role_xuanyun", Run("show"));
         Swipe(0, 80);
         Assert.Equal(Enum_PlayerAnimatorState.slide, Field<Enum_PlayerAnimatorState>("eAnimatorState"));
