@@ -150,7 +150,7 @@ public class GameFailBLL : MonoBehaviour
 
 	public void Click_FuHuo_LiBao()
 	{
-		new_LiBaoView_CS _new_LiBaoView_CS=GodBLL.publicData.Click_LiBao_Push_2 (Read_Data_33.Enum_ID_LiBao.复活大礼包);
+		new_LiBaoView_CS _new_LiBaoView_CS=GodBLL.publicData.Click_LiBao_Push_2 (Read_Data.Enum_ID_LiBao.复活大礼包);
 
 		if (_new_LiBaoView_CS) {
 
@@ -262,11 +262,11 @@ public class GameFailBLL : MonoBehaviour
 	{
 		ConstValue.isWinOrFail = false;
 
-		UnityEngine.Transform _prefab = ConstTools.NewPrefab (Enum_PrefabName.GameAccountUiRoot_33.ToString (), Enum_PrefabType.UI, Enum_PoolName.UI.ToString ());
+		UnityEngine.Transform _prefab = ConstTools.NewPrefab (Enum_PrefabName.GameAccountUiRoot.ToString (), Enum_PrefabType.UI, Enum_PoolName.UI.ToString ());
 
 		if (_prefab != null) {
 			if (GameMainBLL.ins != null) {
-				GameAccountUiRoot_33 _scriptAccountRoot = _prefab.GetComponent<GameAccountUiRoot_33> ();
+				GameAccountUiRoot _scriptAccountRoot = _prefab.GetComponent<GameAccountUiRoot> ();
 
 				_scriptAccountRoot.ComputeData (GameMainBLL.ins.uiRootBLL.fTimeGame_stage,GameMainBLL.ins.iStageEarnMoney);
 

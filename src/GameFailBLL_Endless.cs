@@ -131,7 +131,7 @@ public class GameFailBLL_Endless : MonoBehaviour {
 	public void Click_FuHuoLiBao()
 	{
         ConstValue.isWinOrFail = false;
-		new_LiBaoView_CS _01 = GodBLL.publicData.Click_LiBao_Push_2(Read_Data_33.Enum_ID_LiBao.复活大礼包);		
+		new_LiBaoView_CS _01 = GodBLL.publicData.Click_LiBao_Push_2(Read_Data.Enum_ID_LiBao.复活大礼包);		
 		if (_01)
 		{
 			_01.event_Key_Left = Event_Key_Left_front;
@@ -207,14 +207,14 @@ public class GameFailBLL_Endless : MonoBehaviour {
 
 	public void ClickGiveUp()
 	{
-		Transform objAccountRootEndless_33 = ConstTools.NewPrefab(Enum_PrefabName.GameAccountUiRoot_Endless_33.ToString(), Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
-		if (objAccountRootEndless_33 != null)
+		Transform objAccountRootEndless = ConstTools.NewPrefab(Enum_PrefabName.GameAccountUiRoot_Endless.ToString(), Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
+		if (objAccountRootEndless != null)
 		{
 			if (GameMainBLL.ins != null 
 			    && PlayerManager.ins != null)
 			{
-				AccountRoot_Endless accountRoot_33 = objAccountRootEndless_33.GetComponent<AccountRoot_Endless>() as AccountRoot_Endless;
-				accountRoot_33.Set_Account(PlayerManager.ins.attrSumStraightDis);
+				AccountRoot_Endless accountRoot = objAccountRootEndless.GetComponent<AccountRoot_Endless>() as AccountRoot_Endless;
+				accountRoot.Set_Account(PlayerManager.ins.attrSumStraightDis);
 				
 				GameObject.Destroy(GameRootBLL.ins.transform.gameObject);
 			}

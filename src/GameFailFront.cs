@@ -61,8 +61,8 @@ public class GameFailFront : MonoBehaviour
 	void CallBack(List<System.Object> list,Enum_PayResult result)
 	{
 		if (result == Enum_PayResult.支付成功) {
-			DaoJu_Node_33 _scriptLiBao = null;
-			foreach (DaoJu_Node_33 _scriptDaoJu in GodBLL.publicData.list_DaoJu_LiBao) {
+			DaoJu_Node _scriptLiBao = null;
+			foreach (DaoJu_Node _scriptDaoJu in GodBLL.publicData.list_DaoJu_LiBao) {
 				if (_scriptDaoJu.enum_name.Equals(dradevan.Item.Enum_ItemID.LiBao_NengLiangPing.ToString())) {
 					_scriptLiBao = _scriptDaoJu;
 					break;

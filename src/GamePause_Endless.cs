@@ -47,7 +47,7 @@ public class GamePause_Endless : MonoBehaviour
 	/// </summary>
 	public void Click_LiBao_ChongGuan()
 	{
-		GodBLL.publicData.Click_LiBao_Push(Read_Data_33.Enum_ID_LiBao.超值大礼包);
+		GodBLL.publicData.Click_LiBao_Push(Read_Data.Enum_ID_LiBao.超值大礼包);
 	}
 
 	/// <summary>

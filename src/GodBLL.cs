@@ -84,8 +84,8 @@ public class GodBLL : MonoBehaviour
     {
         publicData = new PublicData();
 
-        Read_Data_33 read = new Read_Data_33();
-        for (Read_Data_33.Enum_ReadType type = Read_Data_33.Enum_ReadType.读取道具; type <= Read_Data_33.Enum_ReadType.商城出售; type++)
+        Read_Data read = new Read_Data();
+        for (Read_Data.Enum_ReadType type = Read_Data.Enum_ReadType.读取道具; type <= Read_Data.Enum_ReadType.商城出售; type++)
         {
             read.ReadData_BTB(type.ToString(), type);
         }
@@ -122,7 +122,7 @@ public class GodBLL : MonoBehaviour
         Text.arrItemText_Endless = new string[4, arrItemID_Endless.Length];
         for (int i = 0; i < arrItemID_Endless.Length; i++)
         {
-            DaoJu_Node_33 node = publicData.Get_DaoJu_Node(arrItemID_Endless[i]);
+            DaoJu_Node node = publicData.Get_DaoJu_Node(arrItemID_Endless[i]);
             Text.arrItemText_Endless[0, i] = node.iconName;
             Text.arrItemText_Endless[1, i] = node.iconName_bg;
             Text.arrItemText_Endless[2, i] = node.textName;

@@ -20,11 +20,11 @@ public class LiBaoPushBLL
 
     public void StartPush(Enum_ViewType viewType)
     {
-        Read_Data_33.Enum_ID_LiBao idLiBao = Read_Data_33.Enum_ID_LiBao.复活大礼包;
+        Read_Data.Enum_ID_LiBao idLiBao = Read_Data.Enum_ID_LiBao.复活大礼包;
         switch (viewType)
         {
             case Enum_ViewType.游戏内复活后:
-                idLiBao = Read_Data_33.Enum_ID_LiBao.复活大礼包;
+                idLiBao = Read_Data.Enum_ID_LiBao.复活大礼包;
                 break;
         }
 

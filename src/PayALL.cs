@@ -56,7 +56,7 @@ public class PayALL
 
     static void GiveLiBao(int idLiBao)
     {
-        DaoJu_Node_33 node = GodBLL.publicData.Get_DaoJu_Node(idLiBao);
+        DaoJu_Node node = GodBLL.publicData.Get_DaoJu_Node(idLiBao);
         if (node == null || node.id_libao == null)
         {
             Debug.LogError("礼包不存在: " + idLiBao);
@@ -69,7 +69,7 @@ public class PayALL
                 GodBLL.publicData.ChangeItemNum((Enum_ItemID)node.enum_libao[i], node.num_libao[i]);
             }
         }
-        if (idLiBao == (int)Read_Data_33.Enum_ID_LiBao.全明星冲客)
+        if (idLiBao == (int)Read_Data.Enum_ID_LiBao.全明星冲客)
         {
             GodBLL.ins.SaveFirst_JieSuo_QMX();
         }

@@ -49,11 +49,11 @@ public class PublicData
     public List<Active_Data_Node> List_Active_Data = new List<Active_Data_Node>();
     public StageStar_Node StageStar_Node_Teach;
     public List<StageStar_Node> List_JiangLi_Stage = new List<StageStar_Node>();
-    public List<MissionOther_Node_33> list_Mission_Other = new List<MissionOther_Node_33>();
-    public List<DaoJu_Node_33> list_DaoJu_ShengJi = new List<DaoJu_Node_33>();
-    public List<DaoJu_Node_33> list_DaoJu_ChuShou = new List<DaoJu_Node_33>();
-    public List<DaoJu_Node_33> list_DaoJu_LiBao = new List<DaoJu_Node_33>();
-    public List<DaoJu_Node_33> list_DaoJu_EachOf = new List<DaoJu_Node_33>();
+    public List<MissionOther_Node> list_Mission_Other = new List<MissionOther_Node>();
+    public List<DaoJu_Node> list_DaoJu_ShengJi = new List<DaoJu_Node>();
+    public List<DaoJu_Node> list_DaoJu_ChuShou = new List<DaoJu_Node>();
+    public List<DaoJu_Node> list_DaoJu_LiBao = new List<DaoJu_Node>();
+    public List<DaoJu_Node> list_DaoJu_EachOf = new List<DaoJu_Node>();
 
     /// <summary>
     /// 是否存有主线任务进度
@@ -79,7 +79,7 @@ public class PublicData
     /// </summary>
     public void ChangeItemNum(int itemId, int num)
     {
-        DaoJu_Node_33 node = Get_DaoJu_Node(itemId);
+        DaoJu_Node node = Get_DaoJu_Node(itemId);
         if (node == null)
         {
             Debug.LogError("道具表中没有: " + itemId);
@@ -88,7 +88,7 @@ public class PublicData
         ChangeItemNum((Enum_ItemID)node.enumIndex, num);
     }
 
-    public DaoJu_Node_33 Get_DaoJu_Node(int itemId)
+    public DaoJu_Node Get_DaoJu_Node(int itemId)
     {
         return list_DaoJu_EachOf.Find(node => node.itemId == itemId);
     }
@@ -96,7 +96,7 @@ public class PublicData
     /// <summary>
     /// 道具组换成其中的道具与数量
     /// </summary>
-    public void Form_NewItemGroup_To_Item(DaoJu_Node_33 node, ref int id, ref int num)
+    public void Form_NewItemGroup_To_Item(DaoJu_Node node, ref int id, ref int num)
     {
         if (node.id_libao == null || node.id_libao.Length == 0)
         {
@@ -174,7 +174,7 @@ public class PublicData
     /// <summary>
     /// 打开礼包界面（预设 LiBao_礼包名）
     /// </summary>
-    public new_LiBaoView_CS Click_LiBao_Push_2(Read_Data_33.Enum_ID_LiBao idLiBao)
+    public new_LiBaoView_CS Click_LiBao_Push_2(Read_Data.Enum_ID_LiBao idLiBao)
     {
         Transform trans = ConstTools.NewPrefab("LiBao_" + idLiBao, Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
         if (trans == null)
@@ -186,7 +186,7 @@ public class PublicData
         return view;
     }
 
-    public void Click_LiBao_Push(Read_Data_33.Enum_ID_LiBao idLiBao)
+    public void Click_LiBao_Push(Read_Data.Enum_ID_LiBao idLiBao)
     {
         Click_LiBao_Push_2(idLiBao);
     }

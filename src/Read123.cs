@@ -6,9 +6,9 @@ using System;
 /// </summary>
 public class Read123
 {
-    public delegate void ReadCallback(string[,] data, Read_Data_33.Enum_ReadType type);
+    public delegate void ReadCallback(string[,] data, Read_Data.Enum_ReadType type);
 
-    public static void ReadBTB(string fileName, ReadCallback callback, Read_Data_33.Enum_ReadType type)
+    public static void ReadBTB(string fileName, ReadCallback callback, Read_Data.Enum_ReadType type)
     {
         TextAsset asset = Resources.Load("Data/" + fileName) as TextAsset;
         if (asset == null)

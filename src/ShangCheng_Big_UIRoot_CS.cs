@@ -22,7 +22,7 @@ public class ShangCheng_Big_UIRoot_CS : MonoBehaviour {
     public static List<string[]> List_Data_ShangCheng = new List<string[]>();        //存储表内数据
 
     [HideInInspector]
-    public List<DaoJu_Node_33> List_Data_ShangCheng_DaoJu = new List<DaoJu_Node_33>();    //存储表内数据-道具
+    public List<DaoJu_Node> List_Data_ShangCheng_DaoJu = new List<DaoJu_Node>();    //存储表内数据-道具
     [HideInInspector]
     public List<string[]> List_Data_ShangCheng_JinBi = new List<string[]>();        //存储表内数据-金币
 
@@ -192,7 +192,7 @@ public class ShangCheng_Big_UIRoot_CS : MonoBehaviour {
             if (GodBLL.publicData.list_ShangCheng_DaoJu_Data_NB[i].strStageStarData[2].Equals("1"))
             {
                 int id = int.Parse(GodBLL.publicData.list_ShangCheng_DaoJu_Data_NB[i].strStageStarData[0]);
-                DaoJu_Node_33 temp = GodBLL.publicData.Get_DaoJu_Node(id);
+                DaoJu_Node temp = GodBLL.publicData.Get_DaoJu_Node(id);
 
                 if (temp != null)
                 {

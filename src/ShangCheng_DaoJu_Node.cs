@@ -27,7 +27,7 @@ public class ShangCheng_DaoJu_Node : MonoBehaviour {
     private int iValue_ZuanShi; //坚石价格
 
     //==
-    private DaoJu_Node_33 node;
+    private DaoJu_Node node;
 
     //===============
 
@@ -39,7 +39,7 @@ public class ShangCheng_DaoJu_Node : MonoBehaviour {
     /// <summary>
     /// 初始化商城node
     /// </summary>
-    public void InitShangChengNode(ShangCheng_Big_UIRoot_CS shangCheng_Big_cs, DaoJu_Node_33 node)
+    public void InitShangChengNode(ShangCheng_Big_UIRoot_CS shangCheng_Big_cs, DaoJu_Node node)
     {
         this.shangCheng_Big_cs = shangCheng_Big_cs;
         this.node = node;

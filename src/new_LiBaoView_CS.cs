@@ -11,12 +11,12 @@ public class new_LiBaoView_CS : MonoBehaviour
     public UILabel label_price;
 
     [HideInInspector]
-    public Read_Data_33.Enum_ID_LiBao idLiBao;
+    public Read_Data.Enum_ID_LiBao idLiBao;
 
     public VoidCallback event_Key_Left;
     public VoidCallback event_Key_Right;
 
-    public void SetLiBao(Read_Data_33.Enum_ID_LiBao id)
+    public void SetLiBao(Read_Data.Enum_ID_LiBao id)
     {
         idLiBao = id;
         label_name.text = id.ToString();

@@ -59,11 +59,11 @@ public class GameFailTests : GameTest
         int dis = PlayerManager.ins.attrSumStraightDis;
         Run("send " + Fail + " ClickGiveUp", "wait 0.1");
         string show = Run("show");
-        Assert.Contains("UI/GameAccountUiRoot_Endless_33/label_meter \"" + dis + "米\"", show);
+        Assert.Contains("UI/GameAccountUiRoot_Endless/label_meter \"" + dis + "米\"", show);
         Assert.DoesNotContain("GameMainRoot", show);
         Assert.DoesNotContain(Fail, show);
         Assert.Equal(dis, PlayerPrefs.GetInt("KeyHighMeter"));
-        Run("send UI/GameAccountUiRoot_Endless_33 ClickBack", "wait 0.1");
+        Run("send UI/GameAccountUiRoot_Endless ClickBack", "wait 0.1");
         Assert.Contains("UI/SelectStageRoot", Run("show"));
         Assert.DoesNotContain("GameAccountUiRoot", Run("show"));
 
@@ -71,10 +71,10 @@ public class GameFailTests : GameTest
         GameMainBLL.ins.iStageEarnMoney = 7;
         Run("send UI/GameFailBLL ClickGiveUp", "wait 0.1");
         show = Run("show");
-        Assert.Contains("UI/GameAccountUiRoot_33/label_time \"0秒\"", show);
-        Assert.Contains("UI/GameAccountUiRoot_33/label_money \"7\"", show);
+        Assert.Contains("UI/GameAccountUiRoot/label_time \"0秒\"", show);
+        Assert.Contains("UI/GameAccountUiRoot/label_money \"7\"", show);
         Assert.DoesNotContain("GameMainRoot", show);
-        Run("send UI/GameAccountUiRoot_33 ClickBack", "wait 0.1");
+        Run("send UI/GameAccountUiRoot ClickBack", "wait 0.1");
         Assert.Contains("UI/SelectStageRoot", Run("show"));
         Assert.DoesNotContain("GameAccountUiRoot", Run("show"));
     }

@@ -80,7 +80,7 @@ public class ShopTests : GameTest
     {
         OpenShop(0);
         Run("send " + Shop + " Click_QuanMingXing_GouMai", "send " + Shop + " Click_Back", "wait 0.1");
-        GodBLL.publicData.Click_LiBao_Push(Read_Data_33.Enum_ID_LiBao.超值大礼包);
+        GodBLL.publicData.Click_LiBao_Push(Read_Data.Enum_ID_LiBao.超值大礼包);
         PayChannel.AnswerPaid = true;
         Run("send UI/LiBao_超值大礼包 Click_Key_Right", "wait 0.1");
         Assert.Equal(2, GodBLL.publicData.GetItemNum(Enum_ItemID.Revive));

@@ -41,7 +41,7 @@ public class StartTests : GameTest
         PublicData data = GodBLL.publicData;
         Assert.Null(data.Get_DaoJu_Node(20099));
 
-        DaoJu_Node_33 package = data.Get_DaoJu_Node(30006);
+        DaoJu_Node package = data.Get_DaoJu_Node(30006);
         Assert.Equal(new[] { "20001", "10001", "999" }, package.id_libao);
         Assert.Equal(new[] { 2, 3, 1 }, package.num_libao);
         Assert.Equal(new[] { (int)Enum_ItemID.Revive, (int)Enum_ItemID.HuDun, 999 }, package.enum_libao);
@@ -52,7 +52,7 @@ public class StartTests : GameTest
         Assert.Equal(0, data.Get_DaoJu_Node(20003).iZuanShi_Sell);
         Assert.Equal(10, data.Get_DaoJu_Node(20001).iZuanShi_Sell);
 
-        new Read_Data_33().ReadData_BTB("NoSuchTable", Read_Data_33.Enum_ReadType.读取道具);
+        new Read_Data().ReadData_BTB("NoSuchTable", Read_Data.Enum_ReadType.读取道具);
         Assert.Equal(20, data.list_DaoJu_EachOf.Count);
     }
 

@@ -5,8 +5,8 @@ namespace dradevan.Tools
     /// </summary>
     public enum Enum_PrefabName
     {
-        GameAccountUiRoot_33,
-        GameAccountUiRoot_Endless_33,
+        GameAccountUiRoot,
+        GameAccountUiRoot_Endless,
         ReviveSelectHeroRoot,
     }
 }

@@ -1,7 +1,7 @@
 /// <summary>
 /// 道具表的一行
 /// </summary>
-public class DaoJu_Node_33
+public class DaoJu_Node
 {
     public int itemId;
     public int iType;

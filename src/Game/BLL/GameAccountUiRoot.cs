@@ -5,7 +5,7 @@ namespace Game.BLL
     /// <summary>
     /// 关卡结算界面
     /// </summary>
-    public class GameAccountUiRoot_33 : MonoBehaviour
+    public class GameAccountUiRoot : MonoBehaviour
     {
         public UILabel label_time;
         public UILabel label_money;

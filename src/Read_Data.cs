@@ -4,11 +4,11 @@ using System.Text;
 
 using dradevan.Tools;
 
-public class Read_Data_33 {
+public class Read_Data {
     private const char cut_1 = '*';
     private const char cut_2 = ',';
 
-    public Read_Data_33() {
+    public Read_Data() {
     }
 
     /*读取Excel后，将值赋值到变量上*/
@@ -197,7 +197,7 @@ public class Read_Data_33 {
         //存入数据实体：
         StringBuilder sb = new StringBuilder();
         for (int i = 0; i < hang; i++) {
-            MissionOther_Node_33 node = new MissionOther_Node_33();
+            MissionOther_Node node = new MissionOther_Node();
             node.str_MissionId = data[i, 0];
             node.str_MissionType = data[i, 3];
             node.str_TextShow = data[i, 4];
@@ -212,7 +212,7 @@ public class Read_Data_33 {
             node.str_TextShow = sb.ToString();
             sb.Remove(0, sb.Length);
             node.enumType = data[i, 2];
-            node.enum_finshed_type = MissionOther_Node_33.Enum_Finshed_Type.None;
+            node.enum_finshed_type = MissionOther_Node.Enum_Finshed_Type.None;
             node.strIndex = data[i, 6];
 
             GodBLL.publicData.list_Mission_Other.Add(node);
@@ -232,7 +232,7 @@ public class Read_Data_33 {
         Text.arrItemIconName = new string[hang];
 
         for (int i = 0; i < hang; i++) {
-            DaoJu_Node_33 node = new DaoJu_Node_33();
+            DaoJu_Node node = new DaoJu_Node();
             //过期的不再加载
             if (data[i, 3].Equals("已过期")) {
                 continue;
@@ -280,7 +280,7 @@ public class Read_Data_33 {
         }
     }
 
-    private void TongJi_LiBao(DaoJu_Node_33 node, string str, string[,] data) {
+    private void TongJi_LiBao(DaoJu_Node node, string str, string[,] data) {
         string[] _strArr;
         if (str.Split(',') == null) {
             _strArr = new string[1];
@@ -332,7 +332,7 @@ public class Read_Data_33 {
     }
 
     /*提取具体每一个工具属性 分类保存*/
-    private void TongJi_each(DaoJu_Node_33 node) {
+    private void TongJi_each(DaoJu_Node node) {
         Enum_TypeData type = (Enum_TypeData)node.iType;
         switch (type) {
         case Enum_TypeData.道具_升级类型:

@@ -1,7 +1,7 @@
 /// <summary>
 /// 额外任务表的一行
 /// </summary>
-public class MissionOther_Node_33
+public class MissionOther_Node
 {
     public enum Enum_Finshed_Type
     {
