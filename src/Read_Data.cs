@@ -16,7 +16,7 @@ public class Read_Data {
 
     public void ReadData_BTB(string fileName, Enum_ReadType type) {
         try {
-            Read123.ReadBTB(fileName, SetDataMethod, type);
+            ReadTools.ReadBTB(fileName, SetDataMethod, type);
         } catch (System.Exception e) {
             Debug.LogError(e.ToString());
         }

@@ -4,7 +4,7 @@ using System;
 /// <summary>
 /// 读表：Resources/Data/文件名.txt，一行一条，Tab 分列
 /// </summary>
-public class Read123
+public class ReadTools
 {
     public delegate void ReadCallback(string[,] data, Read_Data.Enum_ReadType type);
 
