@@ -97,8 +97,6 @@ public class GameFailBLL : MonoBehaviour
 
 
 
-		string _str = iDay + "天" + iHour + "小时" + iMinute + "分钟";
-
 		int[] _iTimeArray = new int[4];
 
 		if (iDay >= 1) {

@@ -90,7 +90,6 @@ public class GameFailBLL_Endless : MonoBehaviour {
 		iDay = Math.Abs(ts.Days);
 		iHour = Math.Abs(ts.Hours);
 		iMinute = Math.Abs(ts.Minutes);
-		string aaa = iDay+"天"+iHour+"小时"+iMinute+"分钟";
 
 		int[] arr = new int[4];
 		if (iDay >= 1)
@@ -213,7 +212,7 @@ public class GameFailBLL_Endless : MonoBehaviour {
 			if (GameMainBLL.ins != null 
 			    && PlayerManager.ins != null)
 			{
-				AccountRoot_Endless accountRoot = objAccountRootEndless.GetComponent<AccountRoot_Endless>() as AccountRoot_Endless;
+				AccountRoot_Endless accountRoot = objAccountRootEndless.GetComponent<AccountRoot_Endless>();
 				accountRoot.Set_Account(PlayerManager.ins.attrSumStraightDis);
 				
 				GameObject.Destroy(GameRootBLL.ins.transform.gameObject);

@@ -37,7 +37,7 @@ public class GameFailFront : MonoBehaviour
 
 	void FuHuoOk_RAN()
 	{
-		UnityEngine.Transform _prefab = ConstTools.NewPrefab(Enum_PrefabName.ReviveSelectHeroRoot.ToString(), Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
+		ConstTools.NewPrefab(Enum_PrefabName.ReviveSelectHeroRoot.ToString(), Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
 	}
 
 	//继续--原地 或者 复活界面

@@ -33,7 +33,7 @@ public class GameMainBLL : MonoBehaviour
     {
         ins = this;
         viewModel = Enum_ViewModel.Normal;
-        GodBLL.roleTypeInGame = (dradevan.Role.Enum_RoleType)(int)GodBLL.formType_NSNS;
+        GodBLL.roleTypeInGame = (dradevan.Role.Enum_RoleType)GodBLL.formType_NSNS;
         //单关任务每局重新计数
         GodBLL.missionData.ResetNoAddUpMissionData();
     }

@@ -104,7 +104,7 @@ public class GamePause_Endless : MonoBehaviour
 
             GameObject.DestroyImmediate(objGameMainBLL);
 
-            Transform loadingTransform = PoolManager.Pools[Enum_PoolName.God.ToString()].Spawn(prefabLoading.transform);
+            PoolManager.Pools[Enum_PoolName.God.ToString()].Spawn(prefabLoading.transform);
             GameObject.DestroyImmediate(this.gameObject);
         }
     }

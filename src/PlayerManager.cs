@@ -326,7 +326,6 @@ public partial class PlayerManager : MonoBehaviour
     }
     void ChangeWuDiState( List<object> list = null)
     {
-        float min = Mathf.Min(fItemWuDiTime, fItemWuDiEndTime);
         PlayerWuDi(Enum_PlayerWuDiState.End);
     }
 
@@ -386,8 +385,7 @@ public partial class PlayerManager : MonoBehaviour
         ins.ChangePlayerSpeedType(Enum_PlayerSpeedState.powerUp); //提高玩家的跑动速度fPowerSpeed
         if (transEffectPowerUp == null)
         {//显示特效
-            Transform tmpTrans = EffectManager.LoadEffect("Eff_Role_GodSpeedUp", this.transform,Vector3.zero,Quaternion.identity);
-            transEffectPowerUp = tmpTrans;
+            transEffectPowerUp = EffectManager.LoadEffect("Eff_Role_GodSpeedUp", this.transform,Vector3.zero,Quaternion.identity);
         }
         iPowerUpKey = TimeCounter.AddTimeData(iPowerUpKey, time, this.RemovePowerUpBuff);//挂上计时器
         if (BeginBuff != null)

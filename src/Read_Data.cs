@@ -192,7 +192,6 @@ public class Read_Data {
 
     private void MissionOtherData(string[,] data) {
         int hang = data.GetLength(0);
-        int lie = data.GetLength(1);
 
         //存入数据实体：
         StringBuilder sb = new StringBuilder();
@@ -225,7 +224,6 @@ public class Read_Data {
     /*道具统计实现*/
     private void TongJi(string[,] data) {
         int hang = data.GetLength(0);
-        int lie = data.GetLength(1);
 
         Text.arrItemName = new string[hang];
         Text.arrItemMiaoShu = new string[hang];

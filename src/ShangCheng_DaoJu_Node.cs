@@ -47,8 +47,7 @@ public class ShangCheng_DaoJu_Node : MonoBehaviour {
         spriteIcon.spriteName = node.iconName;
         spriteIconBg.spriteName = node.iconName_bg;
         label_Name.text = node.textName;
-        string sss = node.text_miaoShu.Replace("\\n", string.Empty);
-        label_Text.text = sss;
+        label_Text.text = node.text_miaoShu.Replace("\\n", string.Empty);
 
         iValue_ZuanShi = node.iZuanShi_Sell;
 

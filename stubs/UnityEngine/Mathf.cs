@@ -7,11 +7,6 @@ namespace UnityEngine
     {
         public const float PI = 3.14159274f;
 
-        public static float Min(float a, float b)
-        {
-            return a < b ? a : b;
-        }
-
         public static int Min(int a, int b)
         {
             return a < b ? a : b;

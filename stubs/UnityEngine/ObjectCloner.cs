@@ -56,7 +56,7 @@ namespace UnityEngine
 
             if (originalComponent != null)
             {
-                return (Object)map[originalComponent];
+                return map[originalComponent];
             }
             return copy;
         }
