@@ -64,8 +64,8 @@ public class MissionData
 
     public string[,] Mission_Richang;
 
-    public int[] index_mission_order = new int[3];
-    public int[] index_mission_num_max = new int[3];
+    public int[] index_mission_order = new int[bDaliyMissionNum];
+    public int[] index_mission_num_max = new int[bDaliyMissionNum];
 
     public bool[] index_mission_over_bool = new bool[bDaliyMissionNum];
 
@@ -571,7 +571,7 @@ public class MissionData
         index_mission_num_max[2] = 0;
 
         length = MISSION_RICHANG_ORDER.GetLength(0);
-        missionRichangOrder = new string[3, length];
+        missionRichangOrder = new string[bDaliyMissionNum, length];
 
         for (int i = 0; i < missionRichangOrder.GetLength(0); i++)
         {

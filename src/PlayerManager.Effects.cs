@@ -86,7 +86,7 @@ public partial class PlayerManager : MonoBehaviour {
 	
 		
 	void SetPlayerBorder(bool bBorder){
-		if((int)GodBLL.quality < 1){
+		if(GodBLL.quality < Enum_Quality.High){
 			return ;
 		}
 		if(null == GameMainBLL.ins){

@@ -249,13 +249,13 @@ public class Read_Data {
 
             Text.arrItemMiaoShu[i] = data[i, 5];
             Text.arrItemIconName[i] = node.iconName;
-            if (node.iType == 1) {
+            if (node.iType == (int)Enum_TypeData.道具_升级类型) {
                 node.jinbi_up = TongJi_JinBi_Up(data[i, 8]);
                 node.timeDelay = TongJi_TimeDelay(data[i, 9]);
                 node.timeDelay_LevelUp = float.Parse(data[i, 11]);
                 node.iZuanShi_LevelUp_Full = int.Parse(data[i, 13]);
             }
-            if (node.iType == 5) {
+            if (node.iType == (int)Enum_TypeData.道具_试用人物) {
                 node.times_shiyong = int.Parse(data[i, 9]);
                 node.roleType_level = data[i, 12];    //多余的暂时放着，
                 string[] strArr = node.text_piaoZi.Split('X');

@@ -9,7 +9,7 @@ public class SkyboxManager : MonoBehaviour {
 	public float yunSpeed = 0.03f;
 	
 	void Start(){
-		if((int)GodBLL.quality < 1){
+		if(GodBLL.quality < Enum_Quality.High){
 			waterLow.SetActive(true);
 			waterHight.SetActive(false);
 		}else{

@@ -9,7 +9,7 @@ public class ThePlayerAnimator : MonoBehaviour
 	{
 		if(null != PlayerManager.ins && null != PlayerManager.ins.objEffect_Benpao){
 			if(name == "iAnimatorState"){
-				if(value == 0 || value == 17 || value == 22){
+				if(value == (int)Enum_PlayerAnimatorState.sprint || value == (int)Enum_PlayerAnimatorState.sprint_qing || value == (int)Enum_PlayerAnimatorState.sprint_speedup){
 					PlayerManager.ins.objEffect_Benpao.SetActive(true);
 				}else{
 					PlayerManager.ins.objEffect_Benpao.SetActive(false);
