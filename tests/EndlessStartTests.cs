@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 3: the endless mode's item draw, opened from the main menu.
+/// The endless mode's item draw, opened from the main menu.
 /// </summary>
 public class EndlessStartTests : GameTest
 {

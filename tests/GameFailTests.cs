@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 10: revive or give up, on the endless and the stage screens, and the revive package.
+/// Revive or give up, on the endless and the stage screens, and the revive package.
 /// </summary>
 public class GameFailTests : GameTest
 {

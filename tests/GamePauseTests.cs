@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 9: the endless run's pause screen.
+/// The endless run's pause screen.
 /// </summary>
 public class GamePauseTests : GameTest
 {

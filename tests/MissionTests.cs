@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 12: daily missions counted in the run, saved and reloaded; achievements checked and claimed.
+/// Daily missions counted in the run, saved and reloaded; achievements checked and claimed.
 /// </summary>
 public class MissionTests : GameTest
 {

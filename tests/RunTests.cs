@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 4 to 8: running and swiping, items and buffs, anger and skill, death and revive, animation events.
+/// Running and swiping, items and buffs, anger and skill, death and revive, animation events.
 /// </summary>
 public class RunTests : GameTest
 {

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 11: the shop opened from the main menu: item, diamond and coin tabs.
+/// The shop opened from the main menu: item, diamond and coin tabs.
 /// </summary>
 public class ShopTests : GameTest
 {

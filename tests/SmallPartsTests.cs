@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Job 13: combo display, sky and water, resource node, message object.
+/// Combo display, sky and water, resource node, message object.
 /// </summary>
 public class SmallPartsTests : GameTest
 {

@@ -4,7 +4,7 @@ using dradevan.Item;
 using Xunit;
 
 /// <summary>
-/// Job 1 (start) and job 2 (first role choice), and the item table's rules they rest on.
+/// The start and the first role choice, and the item table's rules they rest on.
 /// </summary>
 public class StartTests : GameTest
 {
