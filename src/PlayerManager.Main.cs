@@ -68,7 +68,7 @@ public partial class PlayerManager : MonoBehaviour
     #endregion
 
     #region 状态
-    float iAngerValue;
+    float fAngerValue;
     float fSpeedRatio = 1f;
     float fNormalSpeed;
     float fGraduallySpeed;

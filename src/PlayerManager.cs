@@ -20,7 +20,7 @@ public partial class PlayerManager : MonoBehaviour
             iKeyAutoAddAnger = -1;
         }
 
-        iAngerValue = 0;
+        fAngerValue = 0;
 
         if ( iReduceEnergyKey != -1 )
         {
@@ -709,16 +709,16 @@ public partial class PlayerManager : MonoBehaviour
     #region 怒气相关
     public float angerValue
     {
-        get { return iAngerValue; }
+        get { return fAngerValue; }
         set
         {
             bool angerIsZero = false;
-            if (iAngerValue < 0.0001f)
+            if (fAngerValue < 0.0001f)
             {
                 angerIsZero = true;
             }
-            iAngerValue = value;
-            iAngerValue = Mathf.Clamp( iAngerValue , 0 , iMaxAnger );
+            fAngerValue = value;
+            fAngerValue = Mathf.Clamp( fAngerValue , 0 , iMaxAnger );
 
             if (IsAngerFull())
             {
